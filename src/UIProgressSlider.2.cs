@@ -1,0 +1,653 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Photon.Pun;
+using System.Text;
+using System.Text.RegularExpressions;
+using UnityEngine.AI;
+
+public partial class UIProgressSlider : MonoBehaviour
+{
+    [PunRPC]
+    private void Sendsp_3(int viewId, float here, double a, double b, string present)
+    {
+        UICharacter temp = UIGame.instance.scpl(viewId);
+        if (temp == null)
+        {
+            return;
+        }
+        dpd[0] = ParticleManager.instance.create("zc0" + present, (float)b);
+        if (dpd[0] != null)
+        {
+            dpd[0].transform.parent = temp.body.transform;
+            dpd[0].transform.localPosition = Vector3.zero;
+        }
+        dpd[1] = SoundManager.instance.create("cs87" + present, (float)b, 0f);
+        if (dpd[1] != null)
+        {
+            dpd[1].transform.parent = temp.body.transform;
+            dpd[1].transform.localPosition = Vector3.zero;
+        }
+        if (temp.con == true)
+        {
+            if (dpr != null)
+            {
+                StopCoroutine(dpr);
+            }
+            dpr = htd_sp_3(temp, here, b, dpd[0], dpd[1]);
+            StartCoroutine(dpr);
+        }
+    }
+
+    IEnumerator htd_sp_3(UICharacter tmuid, float here, double b, GameObject partical, GameObject ps)
+    {
+        UICharacter pTemp = tmuid;
+        float here2 = here;
+        double nowtime = b;
+        if (nowtime < UIGame.instance.getsvt())
+        {
+            nowtime = UIGame.instance.getsvt();
+        }
+        while (nowtime > UIGame.instance.getsvt())
+        {
+            if (pTemp.plobf[0] == 1 || pTemp.plobf[1] == 1 || pTemp.plobf[7] == 1 || pTemp.plobf[9] == 1 || pTemp.plobf[16] == 1)
+            {
+                nowtime = UIGame.instance.getsvt();
+            }
+            yield return null;
+        }
+        pTemp.bm.cbList[4].here += here2;
+        thereInOut(pTemp, 1, here2);
+        if (partical != null)
+        {
+            ParticleManager.instance.destroy(partical.name);
+        }
+        if (ps != null)
+        {
+            SoundManager.instance.destroy(ps.name);
+        }
+    }
+
+    [PunRPC]
+    private void Sendesp_3(string partical, string ps)
+    {
+        if (partical.Length > 0)
+        {
+            ParticleManager.instance.destroy(partical);
+        }
+        if (ps.Length > 0)
+        {
+            SoundManager.instance.destroy(ps);
+        }
+    }
+
+    private void sp_4(int range)
+    {
+        dom.Clear();
+        dol = tg0(1, character.tf.position, character.tmuid, ed.instance.df(UICPManager.Instance.spList[4].rg[0]) * 0.01f);
+        if (dol != null)
+        {
+            character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[4].cv[0]);
+
+            dpl[0] = ed.instance.df(UICPManager.Instance.spList[4].v[1]);
+            dpm[0] = UIGame.instance.getsvt();
+            dpm[1] = ed.instance.df(UICPManager.Instance.spList[4].v[0]);
+            PhotonView.Get(this).RPC("Sendsp_4", RpcTarget.All, dol.view.ViewID, dpl[0], dpm[0], dpm[1], UnityEngine.Random.Range(0, 999999).ToString());
+        }
+    }
+
+    [PunRPC]
+    private void Sendsp_4(int viewId, float a, double b, double c, string present)
+    {
+        UICharacter temp = UIGame.instance.scpl(viewId);
+        if (temp == null)
+        {
+            return;
+        }
+        temp.seav(bfType.dfb, "df30", 17, a, b, b + c, 1);
+        temp.ccManager(2, c);
+        dpd[0] = ParticleManager.instance.create("zc23" + present, (float)c);
+        if (dpd[0] != null)
+        {
+            dpd[0].transform.parent = temp.tf;
+            dpd[0].transform.localPosition = Vector3.zero;
+        }
+        dpd[1] = SoundManager.instance.create("cs45" + present, (float)c, 0f);
+        if (dpd[1] != null)
+        {
+            dpd[1].transform.parent = temp.tf;
+            dpd[1].transform.localPosition = Vector3.zero;
+        }
+    }
+
+    /// 폭발
+    private void sp_5(int range)
+    {
+        character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[5].cv[0]); //데이터에 1역할은 쿨타임 관리임.
+
+        dpl[0] = ed.instance.df(UICPManager.Instance.spList[5].v[1]);
+        dpl[1] = ed.instance.df(UICPManager.Instance.spList[5].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[5].v[3]);
+        dpm[0] = UIGame.instance.getsvt();
+        dpm[1] = ed.instance.df(UICPManager.Instance.spList[2].v[0]);
+        PhotonView.Get(this).RPC("Sendsp_5", RpcTarget.All, dpl[0], dpl[1], dpm[0], dpm[1]);
+    }
+
+    [PunRPC]
+    private void Sendsp_5(float a, float b, double c, double d)
+    {
+        character.seav(bfType.bf, "df30", 5, a, c, c + d, 1);
+        character.seav(bfType.bf, "df30", 9, b, c, c + d, 0);
+
+        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)d);
+        if (dpd[0] != null)
+        {
+            dpd[0].transform.parent = character.body.transform;
+            dpd[0].transform.localPosition = Vector3.zero;
+        }
+
+        dpd[1] = SoundManager.instance.create("cs87" + UnityEngine.Random.Range(0, 999999), (float)d, 0f);
+        if (dpd[1] != null)
+        {
+            dpd[1].transform.parent = character.body.transform;
+            dpd[1].transform.localPosition = Vector3.zero;
+        }
+    }
+
+    private void sp_6(int range)
+    {
+        character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[6].cv[0]); //데이터에 1역할은 쿨타임 관리임.
+
+        dpm[0] = ed.instance.df(UICPManager.Instance.spList[6].v[0]);
+        PhotonView.Get(this).RPC("Sendsp_6", RpcTarget.All, dpm[0]);
+    }
+    [PunRPC]
+    private void Sendsp_6(double b)
+    {
+        character.ccManager(3, b);
+
+        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)b);
+        if (dpd[0] != null)
+        {
+            dpd[0].transform.parent = character.body.transform;
+            dpd[0].transform.localPosition = Vector3.zero;
+        }
+
+        dpd[1] = SoundManager.instance.create("cs22" + UnityEngine.Random.Range(0, 999999), (float)b, 0f);
+        if (dpd[1] != null)
+        {
+            dpd[1].transform.parent = character.body.transform;
+            dpd[1].transform.localPosition = Vector3.zero;
+        }
+    }
+
+    public UICharacter tg0(int a, Vector3 b, string c, float d)
+    {
+        dpy[0] = Mathf.Infinity;
+        dpy[1] = Mathf.Infinity;
+        dpz[0] = null;
+        dpz[1] = null;
+        for (int i = 0; i < UIGame.instance.plList.Count; i++)
+        {
+            if (UIGame.instance.plList[i].gameObject.activeSelf == true && tgCheck(a, UIGame.instance.plList[i].cType) == true && UIGame.instance.plList[i] != character && UIGame.instance.plList[i].bm.bmList[(int)UIGame.instance.plList[i].cType].bar[0].value > 0)
+            {
+                if ((UIGame.instance.plList[i].hcState == 0 && UIGame.instance.plList[i].uhcState == 0) || (UIGame.instance.plList[i].hcState == 1 && (UIGame.instance.plList[i].dhState == 1 || (character.hcState == 1 && Vector3.Distance(b, UIGame.instance.plList[i].tf.position) < 3f))))
+                {
+                    float v5temp;
+                    Vector3 temp = b;
+                    temp.y = 0;
+                    Vector3 temp1 = UIGame.instance.plList[i].tf.position;
+                    temp1.y = 0;
+                    v5temp = Vector3.Distance(temp, temp1);
+                    if (d > v5temp)
+                    {
+                        if (dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] > v5temp) // 선 타겟 조건 플레이어가 보다 0 아이템이 보다 1
+                        {
+                            dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] = v5temp; // 선 타겟 조건
+                            dpz[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] = UIGame.instance.plList[i];
+                        }
+                    }
+                }
+            }
+        }
+        return dpz[0] != null ? (dpz[0]) : (dpz[1]);
+    }
+
+    public List<UICharacter> tg1(Vector3 pos, string b, float dist)
+    {
+        dom.Clear();
+        for (int i = 0; i < UIGame.instance.plList.Count; i++)
+        {
+            if (UIGame.instance.plList[i].gameObject.activeSelf == true && UIGame.instance.plList[i] != character && UIGame.instance.plList[i].bm != null && UIGame.instance.plList[i].bm.bmList[(int)UIGame.instance.plList[i].cType].bar[0].value > 0)
+            {
+                Vector3 temps = pos;
+                temps.y = 0;
+                Vector3 tempe = UIGame.instance.plList[i].tf.position;
+                tempe.y = 0;
+                float temp = Vector3.Distance(temps, tempe);
+                if (dist > temp)
+                {
+                    dom.Add(UIGame.instance.plList[i]);
+                }
+            }
+        }
+        return dom;
+    }
+
+    /// 타겟 찾기 내부 검증
+    private bool tgCheck(int a, cType b)
+    {
+        if (a == 0)
+        {
+            if (b == cType.pc || b == cType.obj)
+            {
+                return true;
+            }
+        }
+        else if (a == 1)
+        {
+            if (b == cType.pc)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public Vector3 mp(int a, Vector3 c0, Vector3 c1, float v1)
+    {
+        if (a == 0)
+        {
+            c0.y = 0;
+            dqc[0] = Convert.ToSingle("0.2");
+            dqb[0] = Convert.ToInt32(v1 * dqc[0]);
+            for (int i = 0; i < dqb[0]; i++)
+            {
+                dqa = c0 + c1 * (v1 * 0.01f - i * dqc[0]);
+                dqd = Physics.OverlapCapsule(dqa + new Vector3(0, 5, 0), dqa - new Vector3(0, 5, 0), dqc[0] * 4, 1 << 9);
+                if (dqd.GetLength(0) == 0)
+                {
+                    i = 99999;
+                    break;
+                }
+            }
+        }
+        return dqa;
+    }
+
+    public string tgs(List<UICharacter> temp)
+    {
+        ed.instance.sb = new StringBuilder();
+        for (int i = 0; i < temp.Count; i++)
+        {
+            ed.instance.sb.Append(temp[i].view.ViewID);
+            if (i + 1 < temp.Count)
+            {
+                ed.instance.sb.Append(" ㅣ ");
+            }
+        }
+        return ed.instance.sb.ToString();
+    }
+    public string ds(List<float> temp)
+    {
+        ed.instance.sb = new StringBuilder();
+        for (int i = 0; i < temp.Count; i++)
+        {
+            ed.instance.sb.Append(temp[i]);
+            if (i + 1 < temp.Count)
+            {
+                ed.instance.sb.Append(" ㅣ ");
+            }
+        }
+        return ed.instance.sb.ToString();
+    }
+    private float getrg(int a, int b)
+    {
+        return ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[a].rg[b]) * 0.01f;
+    }
+    /// 테스트, 내비메시 못박는 거
+    IEnumerator testNavi(NavMeshAgent agent)
+    {
+        UIProgressSlider parent = this;
+        NavMeshAgent agenta = agent;
+        agenta.Warp(parent.character.tf.position);
+        parent.character.nmStop = 1;
+        parent.character.allh = false;
+        parent.character.dh(agenta.remainingDistance / agenta.speed + 0.5f);
+        while (agenta.pathPending)
+        {
+            yield return null;
+        }
+        agenta.updatePosition = true;
+        agenta.updateRotation = true;
+        agenta.Warp(parent.character.tf.position);
+        parent.character.nmStop = 0;
+        parent.character.allh = true;
+    }
+
+    private void ba0()
+    {
+        dom.Clear();
+        dol = tg0(0, character.tf.position, character.tmuid, character.getvInfo(18)[0] * 0.01f);
+        if (dol != null)
+        {
+            character.cacv[0] = UIGame.instance.getsvt() + 1f / character.getvInfo(5)[0];
+            dom.Add(dol);
+            bool jumpAttack = character.anim.GetFloat("jumpat") == 0.1f;
+            don[0] = jumpAttack ? UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[3]) : 0f;
+            don[1] = jumpAttack ? UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[4]) : 1f;
+            don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, don[0], new float[] { don[1] })[0];
+            if (character.plobf[3] == 0 || character.plobf[5] == 0)
+            {
+                don[3] = character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0];
+                don[2] += UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, don[3], new float[1])[0];
+            }
+            don[4] = character.getvInfo(6)[1];
+            don[5] = UnityEngine.Random.Range(0f, 100f);
+            if (don[4] > don[5])
+            {
+                don[2] *= Convert.ToSingle("0.2");
+            }
+            int bomode;
+            if (jumpAttack)
+            {
+                bomode = 2;
+            }
+            else if (dpj == 0)
+            {
+                bomode = 1;
+            }
+            else
+            {
+                bomode = 0;
+            }
+            dpj = bomode;
+            PhotonView.Get(this).RPC("Sendba0", RpcTarget.All, dom[0].view.ViewID, don[2], (byte)dpj, character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? (byte)1 : (byte)0);
+        }
+    }
+    [PunRPC]
+    private void Sendba0(int viewId, float a, byte bomode, byte g)
+    {
+        UICharacter temp = UIGame.instance.scpl(viewId);
+        if (temp == null)
+        {
+            return;
+        }
+        character.tf.LookAt(temp.tf);
+        if (bomode == 2)
+        {
+            character.anim.Play("UV_attack_ch");
+        }
+        else
+        {
+            character.anim.SetInteger("jumpat", bomode);
+            character.anim.SetTrigger("jump");
+        }
+        StartCoroutine(htd_ba0(temp, a, bomode, g));
+        if (character.con == true)
+        {
+            character.lockManager(0, bomode == 2 ? 0.4f : 0.25f);
+            character.lockManager(1, 0);
+            character.lockManager(2, 0);
+        }
+        character.dh(2f);
+    }
+
+    IEnumerator htd_ba0(UICharacter a, float here, int bomode, byte c)
+    {
+        UICharacter finalTemp = a;
+        int bomode2 = bomode;
+        if (bomode2 == 2)
+        {
+            yield return new WaitForSeconds(0.5f);
+        }
+
+        dpd[0] = ParticleManager.instance.create("zc24" + UnityEngine.Random.Range(0, 999999), (float)5.5 + (bomode2 == 1 ? 0.1f : 0));
+        if (dpd[0] != null)
+        {
+            dpd[0].transform.parent = character.body.transform;
+            dpd[0].transform.localPosition = Vector3.zero;
+            dpd[0].transform.LookAt(new Vector3(finalTemp.transform.position.x, finalTemp.transform.position.y, finalTemp.transform.position.z));
+        }
+        dpd[1] = null;
+        if (c == 1)
+        {
+            dpd[1] = SoundManager.instance.plindlsound("cs12", character.avatar.son[3]);
+            dpd[1].transform.parent = character.body.transform;
+            dpd[1].transform.localPosition = Vector3.zero;
+        }
+        else
+        {
+            dpd[1] = SoundManager.instance.create("cs" + bomode2 + 1 + UnityEngine.Random.Range(0, 999999), (float)5.5 + (bomode2 == 1 ? 0.1f : 0), 0f);
+            if (dpd[1] != null)
+            {
+                dpd[1].transform.parent = character.body.transform;
+                dpd[1].transform.localPosition = Vector3.zero;
+            }
+        }
+    }
+
+    private void bs0_0()
+    {
+        if (dqg != null)
+        {
+            StopCoroutine(dqg);
+        }
+        dqg = bs0_0_Check();
+        StartCoroutine(dqg);
+    }
+    public void bs0_0_off()
+    {
+        character.bm.cbList[0].body.SetActive(false);
+        bs0_0State = false;
+
+        dqf = UIGame.instance.getsvt() + UICPManager.Instance.getcskv1(tb.instance.getclv(character.cx), UICPManager.Instance.cskList[0].info[0].v[3], UICPManager.Instance.cskList[0].info[0].v[0]);
+    }
+
+    IEnumerator bs0_0_Check()
+    {
+        UIProgressSlider parent = this;
+        while (true)
+        {
+            // 스페셜 스킬 게이지 시간
+            if (UIGame.instance.getsvt() >= dqf + character.ps_0endTime)
+            {
+                if (character.uiCharacter == parent.character && UIGame.instance.isUseUI == false)
+                {
+                    UITIPTouch.instance.x1(LocalizeManager.instance.fref(2151));
+                }
+                PhotonView.Get(parent).RPC("bs0_0", RpcTarget.All);
+                character.ps_0endTime = 0;
+            }
+            yield return null;
+        }
+    }
+
+    /// 바이탈 스킬 1
+    private void bs0_1()
+    {
+        character.cskcvList[1].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[1].cv[ed.instance.di(csklv[1]) - 1]) * (1 - character.getvInfo(19)[1] * 0.01f);
+        dpf[0] = UIGame.instance.getsvt();
+        dpe[0] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[0]);
+        dpe[1] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[1]);
+        PhotonView.Get(this).RPC("Sendbs0_1", RpcTarget.All, dpf[0], dpe[0], dpe[1], UnityEngine.Random.Range(0, 999999).ToString());
+    }
+
+    [PunRPC]
+    private void Sendbs0_1(double a, float b, float c, string present)
+    {
+        character.anim.SetFloat("jumpat", 0.1f);
+        character.seav(bfType.bf, "df30", 17, c, a, a + b, 1);
+
+        doz[0] = ParticleManager.instance.create("zc41" + present, 4.5f);
+        if (doz[0] != null)
+        {
+            doz[0].transform.parent = character.cPosList[0];
+            doz[0].transform.localScale = new Vector3(1, 1, 1);
+            doz[0].transform.localPosition = Vector3.zero;
+            doz[0].transform.localRotation = Quaternion.identity;
+        }
+        doz[1] = SoundManager.instance.create("cs49" + present, 3f, 0f);
+        if (doz[1] != null)
+        {
+            doz[1].transform.parent = character.body.transform;
+            doz[1].transform.localPosition = Vector3.zero;
+        }
+
+        if (character.con == true)
+        {
+            if (dqh != null)
+            {
+                StopCoroutine(dqh);
+            }
+            dqh = htd_bs0_1(doz[0]);
+            StartCoroutine(dqh);
+            character.cacv[0] = 0;
+        }
+        character.dh(2f);
+    }
+
+    [PunRPC]
+    private void Sende0_1(string a) // 이펙트 삭제
+    {
+        ParticleManager.instance.destroy(a);
+    }
+
+    /// 바이탈 스킬 2
+    private void bs0_2()
+    {
+        character.cskcvList[2].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[2].cv[ed.instance.di(csklv[2]) - 1]) * (1 - character.getvInfo(19)[1] * 0.01f);
+        dpf[0] = UIGame.instance.getsvt();
+        dpe[0] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[4]);
+        dpe[1] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[6]);
+        dpe[2] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[3]);
+        dpe[3] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[7]);
+        dpe[4] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[5]);
+        PhotonView.Get(this).RPC("Sendbs0_2", RpcTarget.All, dpf[0], dpe[0], dpe[1], dpe[2], dpe[3], dpe[4]);
+    }
+
+    [PunRPC]
+    private void Sendbs0_2(double a, float b, float c, float d, float e, float g)
+    {
+        character.seav(bfType.bf, "df30", 12, g, a, a + b + d, 0);
+        character.seav(bfType.bf, "df30", 12, c, a, a + b, 0);
+        character.seav(bfType.bf, "df30", 15, c, a, a + b, 0);
+
+        character.seav(bfType.bf, "df30", 12, e, a + b, a + b + d, 0);
+        character.seav(bfType.bf, "df30", 15, e, a + b, a + b + d, 0);
+
+        dpa[0] = ParticleManager.instance.create("zc" + 45 + UnityEngine.Random.Range(0, 999999), b + d);
+        if (dpa[0] != null)
+        {
+            dpa[0].transform.parent = character.body.transform;
+            dpa[0].transform.localPosition = Vector3.zero;
+        }
+
+        dpa[1] = SoundManager.instance.create("cs" + 22 + UnityEngine.Random.Range(0, 999999), 5f, 0f);
+        if (dpa[1] != null)
+        {
+            dpa[1].transform.parent = character.body.transform;
+            dpa[1].transform.localPosition = Vector3.zero;
+        }
+        character.dh(2f);
+    }
+
+    /// 바이탈 스킬 3
+    private void bs0_3()
+    {
+        character.cskcvList[3].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[3].cv[ed.instance.di(csklv[3]) - 1]) * (1 - character.getvInfo(19)[1] * 0.01f);
+        PhotonView.Get(this).RPC("Sendbs0_3", RpcTarget.All, UnityEngine.Random.Range(0, 999999).ToString());
+    }
+
+    [PunRPC]
+    private void Sendbs0_3(string present)
+    {
+        character.anim.Play("UV_attack_ch");
+
+        dpb[0] = ParticleManager.instance.create("zc60" + present, 3f);
+        if (dpb[0] != null)
+        {
+            dpb[0].transform.parent = character.body.transform;
+            dpb[0].transform.localPosition = Vector3.zero;
+        }
+
+        dpb[1] = SoundManager.instance.create("cs37" + present, 3f, 0f);
+        if (dpb[1] != null)
+        {
+            dpb[1].transform.parent = character.body.transform;
+            dpb[1].transform.localPosition = Vector3.zero;
+        }
+        if (character.con == true)
+        {
+            character.lockManager(0, 0);
+            character.lockManager(1, 2.9f);
+            character.lockManager(2, 2.8f);
+            if (dqi != null)
+            {
+                StopCoroutine(dqi);
+            }
+            dqi = htd_bs0_3(dpb[0], dpb[1]);
+            StartCoroutine(dqi);
+        }
+        character.dh(2f);
+    }
+
+    /// 바이탈스킬3 발동 후 3초 타이머
+    IEnumerator htd_bs0_3(GameObject partical, GameObject ps)
+    {
+        UIProgressSlider parent = this;
+        GameObject particals = partical;
+        GameObject pss = ps;
+        yield return new WaitForSeconds(3f);
+        PhotonView.Get(parent).RPC("Sende0_3", RpcTarget.All, particals.name, pss.name);
+    }
+
+    [PunRPC]
+    private void Sendd0_3(string a, string b)
+    {
+        dou = Regex.Split(a, " ㅣ ");
+        if (dou.GetLength(0) == 0)
+        {
+            return;
+        }
+        dov = Regex.Split(b, " ㅣ ");
+        for (int i = 0; i < dou.GetLength(0); i++)
+        {
+            dow = Convert.ToInt32(dou[i]);
+            dol = UIGame.instance.scpl(dow);
+            if (dol != null)
+            {
+                dpe[0] = Convert.ToSingle(dov[i]);
+                dol.htf(character.view.ViewID, curDType.ml, dpe[0], true);
+                dpb[2] = ParticleManager.instance.create("zc93" + UnityEngine.Random.Range(0, 999999), 1f);
+                if (dpb[2] != null)
+                {
+                    dpb[2].transform.position = dol.posList[1].position;
+                    dpb[2].transform.LookAt(new Vector3(character.tf.position.x, dpb[2].transform.position.y, character.tf.position.z));
+                }
+            }
+        }
+        if (dou.GetLength(0) > 0)
+        {
+            dpb[3] = SoundManager.instance.create("cs26" + UnityEngine.Random.Range(0, 999999), 1f, 0f);
+            if (dpb[3] != null)
+            {
+                dpb[3].transform.position = character.tf.position;
+            }
+        }
+    }
+
+    [PunRPC]
+    private void Sende0_3(string particalOff, string psOff)
+    {
+        if (particalOff.Length > 0)
+        {
+            ParticleManager.instance.destroy(particalOff);
+        }
+        if (psOff.Length > 0)
+        {
+            SoundManager.instance.destroy(psOff);
+        }
+    }
+}
