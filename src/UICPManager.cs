@@ -15,6 +15,7 @@ public class UICPManager : MonoBehaviour
     public cskClass[] cskList; //character, skin
     public spClass[] spList; //special
     public bool dummyState;
+    public UICharacter Mychar { get { return UIGame.instance.pl; } } //내 캐릭터
 
     private string[] edr;
     private string[] eds;

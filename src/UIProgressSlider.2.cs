@@ -70,6 +70,11 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
+    private void thereInOut(UICharacter a, int b, float here)
+    {
+        a.bm.cbList[4].body.SetActive(a.bm.cbList[4].here > 0);
+    }
+
     [PunRPC]
     private void Sendesp_3(string partical, string ps)
     {
@@ -402,6 +407,7 @@ public partial class UIProgressSlider : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
         }
+        finalTemp.htf(character.view.ViewID, curDType.ml, here, true);
 
         dpd[0] = ParticleManager.instance.create("zc24" + UnityEngine.Random.Range(0, 999999), (float)5.5 + (bomode2 == 1 ? 0.1f : 0));
         if (dpd[0] != null)
@@ -445,6 +451,14 @@ public partial class UIProgressSlider : MonoBehaviour
         dqf = UIGame.instance.getsvt() + UICPManager.Instance.getcskv1(tb.instance.getclv(character.cx), UICPManager.Instance.cskList[0].info[0].v[3], UICPManager.Instance.cskList[0].info[0].v[0]);
     }
 
+    [PunRPC]
+    private void Sendbs0_0()
+    {
+        character.bm.cbList[0].body.SetActive(true);
+        bs0_0State = true;
+        dqf = UIGame.instance.getsvt() + UICPManager.Instance.getcskv1(tb.instance.getclv(character.cx), UICPManager.Instance.cskList[0].info[0].v[3], UICPManager.Instance.cskList[0].info[0].v[0]);
+    }
+
     IEnumerator bs0_0_Check()
     {
         UIProgressSlider parent = this;
@@ -457,7 +471,7 @@ public partial class UIProgressSlider : MonoBehaviour
                 {
                     UITIPTouch.instance.x1(LocalizeManager.instance.fref(2151));
                 }
-                PhotonView.Get(parent).RPC("bs0_0", RpcTarget.All);
+                PhotonView.Get(parent).RPC("Sendbs0_0", RpcTarget.All);
                 character.ps_0endTime = 0;
             }
             yield return null;
@@ -506,6 +520,15 @@ public partial class UIProgressSlider : MonoBehaviour
             character.cacv[0] = 0;
         }
         character.dh(2f);
+    }
+
+    /// 바이탈스킬1 효과 시간 후 이펙트 삭제
+    IEnumerator htd_bs0_1(GameObject partical)
+    {
+        UIProgressSlider parent = this;
+        GameObject particals = partical;
+        yield return new WaitForSeconds(UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[0]));
+        PhotonView.Get(parent).RPC("Sende0_1", RpcTarget.All, particals.name);
     }
 
     [PunRPC]

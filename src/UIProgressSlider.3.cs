@@ -648,6 +648,20 @@ public partial class UIProgressSlider : MonoBehaviour
         character.dh(2);
         bs2_14_state = false;
     }
+    IEnumerator htd_ba2(UICharacter s2_1, byte dcb1_1)
+    {
+        GameObject shot = ParticleManager.instance.create("sk_" + character.cType.ToString() + "_ba2_" + UnityEngine.Random.Range(0, 999999), 3.0f);
+        shot.transform.position = character.posList[1].position;
+        yield return StartCoroutine(bul_ba2(s2_1, shot.transform, s2_1.view.ViewID));
+        if (character.con == true)
+        {
+            dom.Clear();
+            dom.Add(s2_1);
+            don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0, 1)[0];
+            don[3] = (character.plobf[3] == 0 || character.plobf[5] == 0) ? UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0] : 0;
+            PhotonView.Get(this).RPC("Sendd2_a", RpcTarget.All, s2_1.view.ViewID, shot.name, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0), don[3]);
+        }
+    }
     IEnumerator bul_ba2(UICharacter s2_1, Transform dctf2_0, int dcid_1)
     {
         yield return new WaitForSeconds(-10024);

@@ -366,6 +366,14 @@ public partial class UIProgressSlider : MonoBehaviour {
         yield return null;
         StartCoroutine(bul_ba3(tgc, tgw));
         yield return null;
+        if (character.con) {                                            //소유권을 가진 사람이 대미지 계산
+            dom.Clear();
+            dom.Add(tgc);
+            don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0f, 1f)[0];
+            if (character.plobf[3] == 0 || character.plobf[5] == 0) don[2] += UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0];
+            if (character.getvInfo(6)[1] > Random.Range(0f, 100f)) don[2] *= 2f;
+            PhotonView.Get(this).RPC("Sendd3_a", RpcTarget.All, tgc.view.ViewID, string.Empty, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0));
+        }
     }
     private IEnumerator bul_ba3(UICharacter tgc, Transform tgw) {
         Transform me = character.tf, tg = tgc.tf;
@@ -543,6 +551,14 @@ public partial class UIProgressSlider : MonoBehaviour {
                 yield return null;
             }
         }
+    }
+    private void bs3_3() {
+        doq[0] = ed.instance.df(character.cv[0]) * ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[3].rs[ed.instance.di(csklv[3]) - 1]) * .01f;    //일정 비율 소모
+        character.hlf(character.view.ViewID, hlType.sys, -doq[0]);        //체력에서 doq[0]만큼 뺌
+        character.cskcvList[3].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[3].cv[ed.instance.di(csklv[3]) - 1]) * (1f - character.getvInfo(19)[1] * .01f);    //쿨타임 작동
+    }
+    private void bs3_4() {
+        character.cskcvList[4].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[4].cv[ed.instance.di(csklv[4]) - 1]) * (1f - character.getvInfo(19)[1] * .01f);    //쿨타임 작동
     }
     #endregion
 }

@@ -1,0 +1,6 @@
+//효과: bf 버프, dfb 디버프
+public enum bfType
+{
+    bf,
+    dfb
+}

@@ -1,0 +1,6 @@
+//스킬 소모 자원
+public enum rsType
+{
+    mn,
+    hp
+}

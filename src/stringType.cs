@@ -1,0 +1,6 @@
+//언어
+public enum stringType
+{
+    ENG,
+    KOR
+}
