@@ -222,7 +222,7 @@ namespace UnityEngine
         {
             for (Type t = src.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly && !f.IsNotSerialized) f.SetValue(dst, CopyValue(f.GetValue(src), map));
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(dst, CopyValue(f.GetValue(src), map));
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map)
@@ -241,7 +241,7 @@ namespace UnityEngine
                 foreach (object item in list) copy.Add(CopyValue(item, map));
                 return copy;
             }
-            if (v.GetType().Assembly == typeof(Engine).Assembly && v.GetType().IsSerializable)
+            if (v.GetType().Assembly == typeof(Engine).Assembly && v.GetType().IsDefined(typeof(SerializableAttribute), false))
             {
                 object copy = Activator.CreateInstance(v.GetType());
                 CopyFields(v, copy, map);

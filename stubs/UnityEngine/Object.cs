@@ -50,7 +50,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool asset;
+        bool assetRoot;
         bool active = true;
         public int layer;
 
@@ -59,12 +59,13 @@ namespace UnityEngine
         internal GameObject(string name, bool asset)
         {
             this.name = name;
-            this.asset = asset;
+            assetRoot = asset;
             AddComponent<Transform>();
             Engine.Add(this);
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
+        internal bool asset { get { return assetRoot || (transform.parentTf != null && transform.parentTf.gameObject.asset); } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
