@@ -23,6 +23,27 @@ public static class Program
             foreach (string id in new[] { "s_1_0", "2151", "nope" })
                 Console.WriteLine(lang + " " + id + ": \"" + StringData.GetGameText(id) + "\"");
         }
+
+        Title("Room list");
+        RoomList.Run();
+
+        Title("Special swap and character select");
+        Screens.Run();
+
+        Title("Notices, kill feed, store popup, send queue");
+        Notices.Run();
+
+        Title("Spawning");
+        Spawning.Run();
+
+        Title("Skill panel");
+        SkillPanel.Run();
+
+        Title("Basic attacks");
+        Attacks.Run();
+
+        Title("Passives and skill buttons");
+        Passives.Run();
         return 0;
     }
 }

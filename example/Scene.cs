@@ -147,7 +147,7 @@ public static class Scene
         for (int i = 0; i < 5; i++) msk.skList[i] = new MSKList { lable = Many<UILabel>(2, "sk" + i + "_", msk.transform) };
 
         SliderInspector store = Add<SliderInspector>("SliderInspector");
-        store.body = Obj("body", store.transform);
+        store.body = Obj("body", store.transform, false);
         store.label = Many<UILabel>(2, "label", store.body.transform);
         store.info = new string[2];
     }
@@ -183,5 +183,19 @@ public static class Scene
         c.avatar = new UICharacter.avatarClass { son = new[] { "v0", "v1", "v2", "v3" } };
         c.zoneNow = new UICharacter.zoneClass { toZone = new int[1] };
         JsonUtility.FromJsonOverwrite(stats.GetRawText(), c);
+    }
+
+    // Spawns the signed-in player as character k, the way the game does (rccp), in a new room.
+    public static UICharacter Player(int k)
+    {
+        if (!PhotonNetwork.InRoom)
+        {
+            UIMain.Instance.exe_mrf(false);
+            Engine.Frame();
+        }
+        UIZone.instance.cinfo[0] = ed.instance.e(k.ToString());
+        UICPManager.Instance.rccp();
+        Engine.Frame();
+        return UIGame.instance.pl;
     }
 }

@@ -182,7 +182,7 @@ public class UICPManager : MonoBehaviour
 
     public void obfCreate()
     {
-        string[] wStr = Regex.Split(PhotonNetwork.CurrentRoom.CustomProperties["obf"].ToString(), "|");
+        string[] wStr = Regex.Split(PhotonNetwork.CurrentRoom.CustomProperties["obf"].ToString(), "\\|");
         for (int i = 0; i < wStr.GetLength(0) - 1; i++)
         {
             string[] tStr = Regex.Split(wStr[i], ",");
