@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class AttackTests
+{
+    static float HP(UICharacter c)
+    {
+        return ed.instance.df(c.cv[0]);
+    }
+
+    static (UICharacter, UICharacter) Pair(int k, float distance)
+    {
+        Scene.Build();
+        Engine.Frame();
+        UICharacter pl = Scene.Player(k);
+        return (pl, Attacks.Bot(pl, distance));
+    }
+
+    [Fact]
+    public void EachKindLandsItsDamageOnTheNearestTarget()
+    {
+        // level 2 attacker against a level 1 cp0 bot: defense 20, 600 HP; ob extra 5% of max HP,
+        // or for cp1 5 magic through magic defense 10.
+        float[] expected = { 55f * 100 / 120 + 30, 33f * 100 / 120 + 5f * 100 / 110, 49.5f * 100 / 120 + 30, 60.5f * 100 / 120 + 30 };
+        for (int k = 0; k < 4; k++)
+        {
+            (UICharacter pl, UICharacter bot) = Pair(k, 1f);
+            Assert.Equal(cpuid.cp0, bot.slider.cpuid);
+            pl.slider.ba();
+            Engine.Run(0.1f);
+            Assert.Equal(600 - expected[k], HP(bot), 3);
+            Assert.Equal(HP(bot) / 600, bot.bm.bmList[0].bar[0].value, 4);
+        }
+    }
+
+    [Fact]
+    public void SecondAttackWaitsForTheAttackSpeedCooldown()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(1, 1f);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        float hp = HP(bot);
+        pl.slider.ba();
+        pl.slider.baa();
+        Engine.Run(1f);
+        Assert.Equal(hp, HP(bot));
+        Assert.False(UIAOE.instance.aoeInfo[0].list[0].activeSelf);
+        Engine.Run(0.2f);
+        pl.slider.baa();
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.True(HP(bot) < hp);
+        Assert.True(UIAOE.instance.aoeInfo[0].list[1].activeSelf);
+        Assert.Equal(0.4f, UIAOE.instance.aoeInfo[0].list[0].transform.localScale.x, 4);
+    }
+
+    [Fact]
+    public void TargetsOutOfRangeOrDownAreNotAttacked()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(2, 5.5f);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.Equal(600f, HP(bot));
+        bot.tf.position = pl.tf.position + new Vector3(0, 0, 4.5f);
+        bot.htf(pl.view.ViewID, curDType.ml, 600, true);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.Equal(0, pl.cacv[0]);
+    }
+
+    [Fact]
+    public void ControlStatesStopTheAttack()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(0, 1f);
+        pl.ccManager(4, 1);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.Equal(600f, HP(bot));
+        Engine.Run(1f);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.True(HP(bot) < 600f);
+    }
+}
