@@ -14,7 +14,7 @@ public static class Attacks
         return bot;
     }
 
-    static float HP(UICharacter c)
+    public static float HP(UICharacter c)
     {
         return ed.instance.df(c.cv[0]);
     }

@@ -4,11 +4,6 @@ using Xunit;
 
 public class AttackTests
 {
-    static float HP(UICharacter c)
-    {
-        return ed.instance.df(c.cv[0]);
-    }
-
     static (UICharacter, UICharacter) Pair(int k, float distance)
     {
         Scene.Build();
@@ -29,8 +24,8 @@ public class AttackTests
             Assert.Equal(cpuid.cp0, bot.slider.cpuid);
             pl.slider.ba();
             Engine.Run(0.1f);
-            Assert.Equal(600 - expected[k], HP(bot), 3);
-            Assert.Equal(HP(bot) / 600, bot.bm.bmList[0].bar[0].value, 4);
+            Assert.Equal(600 - expected[k], Attacks.HP(bot), 3);
+            Assert.Equal(Attacks.HP(bot) / 600, bot.bm.bmList[0].bar[0].value, 4);
         }
     }
 
@@ -40,17 +35,17 @@ public class AttackTests
         (UICharacter pl, UICharacter bot) = Pair(1, 1f);
         pl.slider.ba();
         Engine.Run(0.1f);
-        float hp = HP(bot);
+        float hp = Attacks.HP(bot);
         pl.slider.ba();
         pl.slider.baa();
         Engine.Run(1f);
-        Assert.Equal(hp, HP(bot));
+        Assert.Equal(hp, Attacks.HP(bot));
         Assert.False(UIAOE.instance.aoeInfo[0].list[0].activeSelf);
         Engine.Run(0.2f);
         pl.slider.baa();
         pl.slider.ba();
         Engine.Run(0.1f);
-        Assert.True(HP(bot) < hp);
+        Assert.True(Attacks.HP(bot) < hp);
         Assert.True(UIAOE.instance.aoeInfo[0].list[1].activeSelf);
         Assert.Equal(0.4f, UIAOE.instance.aoeInfo[0].list[0].transform.localScale.x, 4);
     }
@@ -61,7 +56,7 @@ public class AttackTests
         (UICharacter pl, UICharacter bot) = Pair(2, 5.5f);
         pl.slider.ba();
         Engine.Run(0.1f);
-        Assert.Equal(600f, HP(bot));
+        Assert.Equal(600f, Attacks.HP(bot));
         bot.tf.position = pl.tf.position + new Vector3(0, 0, 4.5f);
         bot.htf(pl.view.ViewID, curDType.ml, 600, true);
         pl.slider.ba();
@@ -76,10 +71,10 @@ public class AttackTests
         pl.ccManager(4, 1);
         pl.slider.ba();
         Engine.Run(0.1f);
-        Assert.Equal(600f, HP(bot));
+        Assert.Equal(600f, Attacks.HP(bot));
         Engine.Run(1f);
         pl.slider.ba();
         Engine.Run(0.1f);
-        Assert.True(HP(bot) < 600f);
+        Assert.True(Attacks.HP(bot) < 600f);
     }
 }

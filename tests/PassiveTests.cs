@@ -4,11 +4,6 @@ using Xunit;
 
 public class PassiveTests
 {
-    static float HP(UICharacter c)
-    {
-        return ed.instance.df(c.cv[0]);
-    }
-
     [Fact]
     public void Cp1HealsOnTheThirdHitAndNotBefore()
     {
@@ -19,11 +14,11 @@ public class PassiveTests
         pl.htf(bot.view.ViewID, curDType.ml, 100, true);
         for (int i = 1; i <= 3; i++)
         {
-            Assert.Equal(450f, HP(pl));
+            Assert.Equal(450f, Attacks.HP(pl));
             pl.slider.ba();
             Engine.Run(1.3f);
         }
-        Assert.Equal(480f, HP(pl)); // 20 + level 2 x 5
+        Assert.Equal(480f, Attacks.HP(pl)); // 20 + level 2 x 5
         Assert.True(pl.cskcvList[0].cv[0] > UIGame.instance.getsvt());
     }
 

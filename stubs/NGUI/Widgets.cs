@@ -50,20 +50,14 @@ public class UICenterOnClick : MonoBehaviour
     public void OnClick() { clicks++; }
 }
 
-public class UITweener : MonoBehaviour
-{
-    public float duration = 1f;
-    public float factor;
-
-    public void ResetToBeginning() { factor = 0; }
-}
-
-public class TweenAlpha : UITweener
+/// <summary>Fades its widget from one alpha to another; factor is how far it has gone.</summary>
+public class TweenAlpha : MonoBehaviour
 {
     public float from = 1f;
     public float to = 1f;
+    public float factor;
 
-    public float value { get { return from + (to - from) * factor; } }
+    public void ResetToBeginning() { factor = 0; }
 }
 
 /// <summary>A bar (HP, MP): value runs from 0 (empty) to 1 (full).</summary>

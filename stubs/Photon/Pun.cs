@@ -19,13 +19,7 @@ namespace Photon.Pun
 
     public class MonoBehaviourPunCallbacks : MonoBehaviour
     {
-        public virtual void OnJoinedLobby() { }
-        public virtual void OnLeftLobby() { }
         public virtual void OnRoomListUpdate(List<RoomInfo> roomList) { }
-        public virtual void OnJoinedRoom() { }
-        public virtual void OnLeftRoom() { }
-        public virtual void OnJoinRoomFailed(short returnCode, string message) { }
-        public virtual void OnJoinRandomFailed(short returnCode, string message) { }
     }
 
     public static class PhotonNetwork
@@ -37,7 +31,6 @@ namespace Photon.Pun
         public static bool InLobby { get; private set; }
         public static Room CurrentRoom { get; private set; }
         public static bool InRoom { get { return CurrentRoom != null; } }
-        public static bool IsMasterClient { get { return true; } }
         public static double Time { get { return Engine.now; } }
 
         /// <summary>The players on the server: those in the rooms, and this client.</summary>
@@ -52,16 +45,11 @@ namespace Photon.Pun
             lastViewId = 0;
         }
 
-        static void Callback(Action<MonoBehaviourPunCallbacks> call)
-        {
-            Engine.Later(() => { foreach (MonoBehaviourPunCallbacks cb in Engine.Alive<MonoBehaviourPunCallbacks>()) call(cb); });
-        }
-
         public static bool JoinLobby()
         {
             InLobby = true;
             List<RoomInfo> list = new List<RoomInfo>(LobbyRooms);
-            Callback(cb => { cb.OnJoinedLobby(); cb.OnRoomListUpdate(list); });
+            Engine.Later(() => { foreach (MonoBehaviourPunCallbacks cb in Engine.Alive<MonoBehaviourPunCallbacks>()) cb.OnRoomListUpdate(list); });
             return true;
         }
 
@@ -69,7 +57,6 @@ namespace Photon.Pun
         {
             if (!InLobby) return false;
             InLobby = false;
-            Callback(cb => cb.OnLeftLobby());
             return true;
         }
 
@@ -80,7 +67,6 @@ namespace Photon.Pun
             foreach (KeyValuePair<object, object> p in info.CustomProperties) room.CustomProperties[p.Key] = p.Value;
             InLobby = false;
             CurrentRoom = room;
-            Callback(cb => cb.OnJoinedRoom());
         }
 
         static bool CanJoin(RoomInfo r) { return r.IsOpen && r.PlayerCount < r.MaxPlayers; }
@@ -88,11 +74,7 @@ namespace Photon.Pun
         public static bool JoinRoom(string roomName)
         {
             RoomInfo info = LobbyRooms.Find(r => r.Name == roomName);
-            if (InRoom || info == null || !CanJoin(info))
-            {
-                Callback(cb => cb.OnJoinRoomFailed(32758, "Game does not exist, is closed or full"));
-                return false;
-            }
+            if (InRoom || info == null || !CanJoin(info)) return false;
             Enter(info);
             return true;
         }
@@ -100,11 +82,7 @@ namespace Photon.Pun
         public static bool JoinRandomRoom()
         {
             RoomInfo info = LobbyRooms.Find(r => r.IsVisible && CanJoin(r));
-            if (InRoom || info == null)
-            {
-                Callback(cb => cb.OnJoinRandomFailed(32760, "No match found"));
-                return false;
-            }
+            if (InRoom || info == null) return false;
             Enter(info);
             return true;
         }
@@ -113,9 +91,7 @@ namespace Photon.Pun
         {
             if (InRoom) return false;
             roomOptions = roomOptions ?? new RoomOptions();
-            RoomInfo info = new RoomInfo(roomName ?? Guid.NewGuid().ToString(), 0, roomOptions.MaxPlayers, roomOptions.IsOpen, roomOptions.IsVisible);
-            if (roomOptions.CustomRoomProperties != null)
-                foreach (KeyValuePair<object, object> p in roomOptions.CustomRoomProperties) info.CustomProperties[p.Key] = p.Value;
+            RoomInfo info = new RoomInfo(roomName ?? Guid.NewGuid().ToString(), 0, roomOptions.MaxPlayers);
             LobbyRooms.Add(info);
             Enter(info);
             return true;
@@ -127,7 +103,6 @@ namespace Photon.Pun
             RoomInfo info = LobbyRooms.Find(r => r.Name == CurrentRoom.Name);
             if (info != null && --info.PlayerCount == 0) LobbyRooms.Remove(info);
             CurrentRoom = null;
-            Callback(cb => cb.OnLeftRoom());
             return true;
         }
 

@@ -45,8 +45,5 @@ namespace Photon.Realtime
     public class RoomOptions
     {
         public int MaxPlayers;
-        public bool IsOpen = true;
-        public bool IsVisible = true;
-        public ExitGames.Client.Photon.Hashtable CustomRoomProperties;
     }
 }
