@@ -658,9 +658,14 @@ public partial class UIProgressSlider : MonoBehaviour
             dom.Clear();
             dom.Add(s2_1);
             don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0, 1)[0];
-            don[3] = (character.plobf[3] == 0 || character.plobf[5] == 0) ? UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0] : 0;
+            don[3] = obd();
             PhotonView.Get(this).RPC("Sendd2_a", RpcTarget.All, s2_1.view.ViewID, shot.name, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0), don[3]);
         }
+    }
+    /// ob 추가 대미지 (dom 대상), ba0 와 같이
+    private float obd()
+    {
+        return (character.plobf[3] == 0 || character.plobf[5] == 0) ? UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0] : 0;
     }
     IEnumerator bul_ba2(UICharacter s2_1, Transform dctf2_0, int dcid_1)
     {

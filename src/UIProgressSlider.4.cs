@@ -370,7 +370,7 @@ public partial class UIProgressSlider : MonoBehaviour {
             dom.Clear();
             dom.Add(tgc);
             don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0f, 1f)[0];
-            if (character.plobf[3] == 0 || character.plobf[5] == 0) don[2] += UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0];
+            don[2] += obd();
             if (character.getvInfo(6)[1] > Random.Range(0f, 100f)) don[2] *= 2f;
             PhotonView.Get(this).RPC("Sendd3_a", RpcTarget.All, tgc.view.ViewID, string.Empty, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0));
         }
