@@ -49,7 +49,7 @@ public static class Notices
         pl.slider.SendNext("frame 2");
         Console.WriteLine("send queue: queued objects " + pl.slider.HasQueuedObjects());
         pl.slider.Reset();
-        pl.slider.SendNext("after reset");
         Console.WriteLine("send queue after reset: queued objects " + pl.slider.HasQueuedObjects());
+        pl.slider.SendNext("after reset");
     }
 }

@@ -70,7 +70,7 @@ public partial class UIProgressSlider : MonoBehaviour
 
     public bool HasQueuedObjects()
     {
-        return queuedObjectFrame != -1;
+        return framePackageQueued != -1;
     }
 
     private void BeginWritePackage2()

@@ -50,13 +50,15 @@ public class NoticeTests
         Engine.Frame();
         UIProgressSlider slider = Scene.Player(0).slider;
         System.Collections.IList queue = (System.Collections.IList)typeof(UIProgressSlider).GetField("framePackage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(slider);
+        Assert.False(slider.HasQueuedObjects());
         slider.SendNext(1);
         slider.SendNext(2);
         Engine.Frame();
         slider.SendNext(3);
         Assert.Equal(new object[] { 1, 2 }, queue);
-        Assert.False(slider.HasQueuedObjects());
+        Assert.True(slider.HasQueuedObjects());
         slider.Reset();
+        Assert.False(slider.HasQueuedObjects());
         slider.SendNext(4);
         Assert.Equal(new object[] { 4 }, queue);
     }
