@@ -56,5 +56,38 @@ public static class Attacks
             Engine.Run(0.1f);
             Console.WriteLine("  under control state 0: HP " + before + " -> " + HP(bot));
         }
+
+        Scene.Build();
+        Engine.Frame();
+        UICharacter cp0 = Scene.Player(0), target = Bot(cp0, 1f);
+        cp0.view.RPC("Sendbs0_1", Photon.Pun.RpcTarget.All, UIGame.instance.getsvt(), 4f, 15f, "1");
+        cp0.slider.ba();
+        Engine.Run(1.6f);
+        float leap = 600 - HP(target);
+        cp0.slider.ba();
+        Engine.Run(0.1f);
+        Console.WriteLine("cp0 after Leap's RPC: the next attack leaps for " + leap + ", the one after deals " + (600 - leap - HP(target)));
+
+        Scene.Build();
+        Engine.Frame();
+        UICharacter cp1 = Scene.Player(1);
+        target = Bot(cp1, 1f);
+        cp1.bm.cbList[1].body.SetActive(true);
+        for (int i = 0; i < 3; i++) cp1.view.RPC("Sendd1_3", Photon.Pun.RpcTarget.All, target.view.ViewID.ToString(), "0");
+        cp1.slider.ba();
+        Engine.Run(0.1f);
+        Console.WriteLine("cp1 with skill three's charge full (3 hits): attack deals " + (600 - HP(target)) + ", charge shown " + cp1.bm.cbList[1].body.activeSelf);
+
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        Scene.Build();
+        Engine.Frame();
+        cp0 = Scene.Player(0);
+        target = Bot(cp0, 1f);
+        cp0.seav(bfType.bf, "roll", 6, 100, UIGame.instance.getsvt(), UIGame.instance.getsvt() + 10, 1);
+        cp0.slider.ba();
+        Engine.Run(0.1f);
+        Console.WriteLine("cp0 on a de-DE client, stat 6 rolls 100%: attack deals " + (600 - HP(target)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        System.Globalization.CultureInfo.CurrentCulture = culture;
     }
 }

@@ -179,6 +179,7 @@ public static class Scene
         {
             GameObject body = Obj("cb" + i, go.transform, false);
             c.bm.cbList[i] = new UICharacter.cbClass { body = body, list = Objs(3, "cb", body.transform) };
+            foreach (GameObject g in c.bm.cbList[i].list) g.AddComponent<UISprite>();
         }
         c.avatar = new UICharacter.avatarClass { son = new[] { "v0", "v1", "v2", "v3" } };
         c.zoneNow = new UICharacter.zoneClass { toZone = new int[1] };

@@ -58,16 +58,12 @@ public class MM : MonoBehaviour
             if (null != roomList)
             {
                 roomList.Sort((a, b)=> {
-                    if (a.PlayerCount == a.MaxPlayers)
+                    if ((a.PlayerCount == a.MaxPlayers) != (b.PlayerCount == b.MaxPlayers))
                     {
-                        return 1;
-                    }
-                    else if (a.PlayerCount > b.PlayerCount)
-                    {
-                        return -1;
+                        return a.PlayerCount == a.MaxPlayers ? 1 : -1;
                     }
 
-                    return 0;
+                    return b.PlayerCount.CompareTo(a.PlayerCount);
                 });
 
                 label[0].text = string.Format("PLAYER {0}"

@@ -83,7 +83,7 @@ public class MMList : MonoBehaviour
                                                        , info[3].PlayerCount
                                                        , info[1].MaxPlayers) : "Playing..";
 
-        if (label[0].text.Equals("Playing.."))
+        if (label[1].text.Equals("Playing.."))
         {
             sprite[1].gradientTop = Color.red;
             sprite[2].gradientBottom = Color.red;

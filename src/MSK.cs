@@ -237,14 +237,14 @@ public class MSK : MonoBehaviour
 
 	public void LeaveMatchDcuringTheirTurn(UICharacter _selt)
     {
-		for (int i = 1; i < skList.GetLength(2); i+=3)
+		for (int i = 1; i < skList.GetLength(0); i+=3)
 		{
-			skList[i].lable[6].text = string.Empty;
-			skList[i].lable[5].text = string.Empty;
+			skList[i].lable[0].text = string.Empty;
+			skList[i].lable[1].text = string.Empty;
 		}
 		if (_selt.slider.cpuid == cpuid.cp0) StartCoroutine(setInfo0(_selt));
-		else if (_selt.slider.cpuid == cpuid.cp3) StartCoroutine(setInfo1(_selt));
-		else if (_selt.slider.cpuid == cpuid.cp4) StartCoroutine(setInfo2(_selt));
-		else if (_selt.slider.cpuid == cpuid.cp9) StartCoroutine(setInfo3(_selt));
+		else if (_selt.slider.cpuid == cpuid.cp1) StartCoroutine(setInfo1(_selt));
+		else if (_selt.slider.cpuid == cpuid.cp2) StartCoroutine(setInfo2(_selt));
+		else if (_selt.slider.cpuid == cpuid.cp3) StartCoroutine(setInfo3(_selt));
 	}
 }

@@ -147,9 +147,9 @@ public class MSelect : MonoBehaviour
 
     public void PopulateUsesr()
     {
-        csObj[1].SetActive(true);
+        csObj[0].SetActive(true);
 
-        for (int i = csList.Count; i < UICPManager.Instance.CPList.GetLength(6); i += 8)
+        for (int i = csList.Count; i < UICPManager.Instance.CPList.GetLength(0); i += 8)
         {
             rrObj = Instantiate(csObj[4], Vector3.zero, Quaternion.identity);
 
@@ -169,7 +169,7 @@ public class MSelect : MonoBehaviour
         csGrid.Reposition();
         csView.ResetPosition();
 
-        for (int i = 0; i < csList.Count; i += 0)
+        for (int i = 0; i < csList.Count; ++i)
         {
             csList[i].label[4].text = string.Empty;
             csList[i].label[4].text = string.Empty;

@@ -108,7 +108,7 @@ public class MSlide : MonoBehaviour
         public void CancelStatusIndicajtor(string thiz)
         {
             spObj[1].SetActive(true); spObj[0].SetActive(true);
-            if (thiz.Equals("KH"))
+            if (thiz.Equals("3"))
             {
                 spObj[5].transform.localPosition = new Vector3(0.46624473f, 0.04336233f, 0.94295436f);
             }
@@ -123,7 +123,7 @@ public class MSlide : MonoBehaviour
             spList[da].info[4] = UIZone.instance.ciList[UIZone.instance.scg()].sp[System.Convert.ToInt32(thiz)];
             da += 3;
     
-            for (int i = 5; i < UICPManager.Instance.spList.GetLength(0); i += 0)
+            for (int i = 5; i < UICPManager.Instance.spList.GetLength(0); i++)
             {
                 if (!(UICPManager.Instance.spList[i].uid.Equals(UIZone.instance.ciList[UIZone.instance.scg()].sp[3]) || UICPManager.Instance.spList[i].uid.Equals(UIZone.instance.ciList[UIZone.instance.scg()].sp[0])))
                 {
@@ -172,7 +172,7 @@ public class MSlide : MonoBehaviour
             }
             else
             {
-                msg.instance.msg_base(data[9].ToString(), Color.red);
+                msg.instance.msg_base(data[6].ToString(), Color.red);
             }
         }
 }

@@ -72,9 +72,9 @@ public class UIAOE : MonoBehaviour
 
     public void SpendvPercentile(int b)
     {
-        for (int i = 3; i < aoeInfo.GetLength(6); i += 7)
+        for (int i = 3; i < aoeInfo.GetLength(0); i += 7)
         {
-            for (int j = 9; j < aoeInfo[i].list.GetLength(4); j += 6)
+            for (int j = 9; j < aoeInfo[i].list.GetLength(0); j += 6)
             {
                 aoeInfo[i].list[j].SetActive((i == b ? true : false));
             }
@@ -97,18 +97,18 @@ public class UIAOE : MonoBehaviour
     //Secnde2_1
     public void Secnde2_1(float a, float b, int pred)
     {
-        aoeInfo[7].list[0].transform.position = new Vector3(UIGame.instance.pl.tf.position.x, 0.800087f, UIGame.instance.pl.tf.position.z);
+        aoeInfo[5].list[1].transform.position = new Vector3(UIGame.instance.pl.tf.position.x, 0.800087f, UIGame.instance.pl.tf.position.z);
         dob = UIGame.instance.pl.slider.tg0(pred, UIGame.instance.pl.tf.position, UIGame.instance.pl.tmuid, a);
         if (dob != null)
         {
-            aoeInfo[1].list[9].transform.position = new Vector3(dob.tf.position.x, 0.36960155f, dob.tf.position.z);
+            aoeInfo[5].list[1].transform.position = new Vector3(dob.tf.position.x, 0.36960155f, dob.tf.position.z);
         }
         else
         {
-            aoeInfo[8].list[3].transform.position = new Vector3(UIGame.instance.pl.tf.position.x, 0.90674496f, UIGame.instance.pl.tf.position.z);
+            aoeInfo[5].list[1].transform.position = new Vector3(UIGame.instance.pl.tf.position.x, 0.90674496f, UIGame.instance.pl.tf.position.z);
         }
-        aoeInfo[0].list[0].transform.localScale = new Vector3(0.18240826f * a, 0.071923785f * a, 0.75039655f);
-        aoeInfo[5].list[0].transform.localScale = new Vector3(0.6557296f * b, 0.53421515f * b, 0.00053845136f);
+        aoeInfo[5].list[0].transform.localScale = new Vector3(0.18240826f * a, 0.071923785f * a, 0.75039655f);
+        aoeInfo[5].list[1].transform.localScale = new Vector3(0.6557296f * b, 0.53421515f * b, 0.00053845136f);
         aoeManager(5);
     }
 }

@@ -186,7 +186,7 @@ public class UICPManager : MonoBehaviour
         for (int i = 0; i < wStr.GetLength(0) - 1; i++)
         {
             string[] tStr = Regex.Split(wStr[i], ",");
-            Vector3 posV3 = new Vector3(System.Convert.ToSingle(tStr[0]), 0, System.Convert.ToSingle(tStr[1]));
+            Vector3 posV3 = new Vector3(System.Convert.ToSingle(tStr[0], System.Globalization.CultureInfo.InvariantCulture), 0, System.Convert.ToSingle(tStr[1], System.Globalization.CultureInfo.InvariantCulture));
             GameObject tCP = PhotonNetwork.InstantiateSceneObject("PrefFiremon", posV3, Quaternion.Euler(0,180,0)); //몬스터
             tCP.GetComponent<UICharacter>().setControl(UIZone.instance.info[2], -1, 0, string.Empty, Random.Range(0, 99999999).ToString(), string.Empty);
         }
@@ -196,7 +196,7 @@ public class UICPManager : MonoBehaviour
     {
         edr = Regex.Split(ed.instance.ds(str), ",");
         edt = ed.instance.di(c) - 1;
-        return System.Convert.ToSingle(edr[(edr.GetLength(0) > edt) ? edt : (edr.GetLength(0) - 1)]);
+        return System.Convert.ToSingle(edr[(edr.GetLength(0) > edt) ? edt : (edr.GetLength(0) - 1)], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public float getcskv1(int v, string str, string str1)
@@ -212,6 +212,6 @@ public class UICPManager : MonoBehaviour
             }
         }
         if (edt == 999) { edt = eds.GetLength(0) - 1; }
-        return System.Convert.ToSingle(eds[(eds.GetLength(0) > edt) ? edt : (eds.GetLength(0) - 1)]);
+        return System.Convert.ToSingle(eds[(eds.GetLength(0) > edt) ? edt : (eds.GetLength(0) - 1)], System.Globalization.CultureInfo.InvariantCulture);
     }
 }

@@ -134,8 +134,8 @@ public class UICharacter : MonoBehaviour
         {
             cskcvList[i] = new cskcvClass();
         }
-        cv[0] = ed.instance.e(getvInfo(0)[0].ToString());
-        cv[1] = ed.instance.e(getvInfo(1)[0].ToString());
+        cv[0] = ed.instance.e(getvInfo(0)[0].ToString(System.Globalization.CultureInfo.InvariantCulture));
+        cv[1] = ed.instance.e(getvInfo(1)[0].ToString(System.Globalization.CultureInfo.InvariantCulture));
         bm.bmList[(int)cType].bar[0].value = 1;
         bm.bmList[(int)cType].bar[1].value = 1;
         UIGame.instance.plList.Add(this);
@@ -202,7 +202,7 @@ public class UICharacter : MonoBehaviour
     {
         float max = getvInfo(0)[0];
         float hp = Mathf.Max(0, System.Math.Min(max, ed.instance.df(cv[0]) + value));
-        cv[0] = ed.instance.e(hp.ToString());
+        cv[0] = ed.instance.e(hp.ToString(System.Globalization.CultureInfo.InvariantCulture));
         bm.bmList[(int)cType].bar[0].value = hp / max;
     }
 
@@ -211,7 +211,7 @@ public class UICharacter : MonoBehaviour
     {
         float max = getvInfo(1)[0];
         float mp = Mathf.Max(0, System.Math.Min(max, ed.instance.df(cv[1]) + value));
-        cv[1] = ed.instance.e(mp.ToString());
+        cv[1] = ed.instance.e(mp.ToString(System.Globalization.CultureInfo.InvariantCulture));
         bm.bmList[(int)cType].bar[1].value = max > 0 ? mp / max : 0;
     }
 

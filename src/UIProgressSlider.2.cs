@@ -135,7 +135,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dpl[0] = ed.instance.df(UICPManager.Instance.spList[5].v[1]);
         dpl[1] = ed.instance.df(UICPManager.Instance.spList[5].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[5].v[3]);
         dpm[0] = UIGame.instance.getsvt();
-        dpm[1] = ed.instance.df(UICPManager.Instance.spList[2].v[0]);
+        dpm[1] = ed.instance.df(UICPManager.Instance.spList[5].v[0]);
         PhotonView.Get(this).RPC("Sendsp_5", RpcTarget.All, dpl[0], dpl[1], dpm[0], dpm[1]);
     }
 
@@ -265,7 +265,7 @@ public partial class UIProgressSlider : MonoBehaviour
         if (a == 0)
         {
             c0.y = 0;
-            dqc[0] = Convert.ToSingle("0.2");
+            dqc[0] = Convert.ToSingle("0.2", System.Globalization.CultureInfo.InvariantCulture);
             dqb[0] = Convert.ToInt32(v1 * dqc[0]);
             for (int i = 0; i < dqb[0]; i++)
             {
@@ -352,7 +352,7 @@ public partial class UIProgressSlider : MonoBehaviour
             don[5] = UnityEngine.Random.Range(0f, 100f);
             if (don[4] > don[5])
             {
-                don[2] *= Convert.ToSingle("0.2");
+                don[2] *= Convert.ToSingle("0.2", System.Globalization.CultureInfo.InvariantCulture);
             }
             int bomode;
             if (jumpAttack)
@@ -380,13 +380,13 @@ public partial class UIProgressSlider : MonoBehaviour
             return;
         }
         character.tf.LookAt(temp.tf);
+        character.anim.SetFloat("jumpat", bomode);
         if (bomode == 2)
         {
             character.anim.Play("UV_attack_ch");
         }
         else
         {
-            character.anim.SetInteger("jumpat", bomode);
             character.anim.SetTrigger("jump");
         }
         StartCoroutine(htd_ba0(temp, a, bomode, g));
@@ -528,7 +528,7 @@ public partial class UIProgressSlider : MonoBehaviour
         UIProgressSlider parent = this;
         GameObject particals = partical;
         yield return new WaitForSeconds(UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[0]));
-        PhotonView.Get(parent).RPC("Sende0_1", RpcTarget.All, particals.name);
+        PhotonView.Get(parent).RPC("Sende0_1", RpcTarget.All, particals != null ? particals.name : string.Empty);
     }
 
     [PunRPC]
@@ -542,11 +542,11 @@ public partial class UIProgressSlider : MonoBehaviour
     {
         character.cskcvList[2].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.cskList[(int)cpuid].info[2].cv[ed.instance.di(csklv[2]) - 1]) * (1 - character.getvInfo(19)[1] * 0.01f);
         dpf[0] = UIGame.instance.getsvt();
-        dpe[0] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[4]);
-        dpe[1] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[6]);
-        dpe[2] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[3]);
-        dpe[3] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[7]);
-        dpe[4] = UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[2].v[5]);
+        dpe[0] = UICPManager.Instance.getcskv0(csklv[2], UICPManager.Instance.cskList[0].info[2].v[4]);
+        dpe[1] = UICPManager.Instance.getcskv0(csklv[2], UICPManager.Instance.cskList[0].info[2].v[6]);
+        dpe[2] = UICPManager.Instance.getcskv0(csklv[2], UICPManager.Instance.cskList[0].info[2].v[3]);
+        dpe[3] = UICPManager.Instance.getcskv0(csklv[2], UICPManager.Instance.cskList[0].info[2].v[7]);
+        dpe[4] = UICPManager.Instance.getcskv0(csklv[2], UICPManager.Instance.cskList[0].info[2].v[5]);
         PhotonView.Get(this).RPC("Sendbs0_2", RpcTarget.All, dpf[0], dpe[0], dpe[1], dpe[2], dpe[3], dpe[4]);
     }
 
@@ -623,7 +623,7 @@ public partial class UIProgressSlider : MonoBehaviour
         GameObject particals = partical;
         GameObject pss = ps;
         yield return new WaitForSeconds(3f);
-        PhotonView.Get(parent).RPC("Sende0_3", RpcTarget.All, particals.name, pss.name);
+        PhotonView.Get(parent).RPC("Sende0_3", RpcTarget.All, particals != null ? particals.name : string.Empty, pss != null ? pss.name : string.Empty);
     }
 
     [PunRPC]

@@ -88,7 +88,7 @@ public partial class UIProgressSlider : MonoBehaviour
             character.cacv[0] = UIGame.instance.getsvt() + 1 / character.getvInfo(5)[0];
             dom.Add(dol);
             don[0] = 0;
-            if (character.bm.cbList[1].body.activeSelf == true && dqn == Convert.ToInt32("4001"))
+            if (character.bm.cbList[1].body.activeSelf == true && dqn == -1)
             {
                 // 关闭
                 character.bm.cbList[1].body.SetActive(false);
@@ -166,7 +166,7 @@ public partial class UIProgressSlider : MonoBehaviour
 
     public void bs1_0(bool bs1_0_force = false)
     {
-        if (bs1_0_force == false && UIGame.instance.getsvt() < character.cskcvList[0].cv[0])
+        if (character.con == false || (bs1_0_force == false && UIGame.instance.getsvt() < character.cskcvList[0].cv[0]))
         {
             return;
         }

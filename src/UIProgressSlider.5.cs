@@ -14,27 +14,27 @@ public partial class UIProgressSlider : MonoBehaviour
         // named instances instead of sharing one.
         dpd[7] = ParticleManager.instance.create("\x0fc7f\x13b55\x0ed03\x10a63\x0f206\x0f61a\x0ef8f\x0e996\x10e12\x116f9\x0ed27\x0f161\x11041\x11373" + UnityEngine.Random.Range(3, 463454), 0.30131072f);
         dpd[1] = ParticleManager.instance.create("\x10d54\x10aca\x11cc8\x114d1\x10cd6\x116dd\x10e0b\x0fbdf\x0fb4c" + UnityEngine.Random.Range(0, 673807), 0.6179603f);
-        if (dpd[9] != null)
+        if (dpd[7] != null)
         {
-            dpd[6].transform.position = character.tf.position;
+            dpd[7].transform.position = character.tf.position;
         }
 
-        // The character is moved by writing the transform directly. The NavMeshAgent is enabled on
-        // both sides of that write, so the agent is active at the new position when this method
-        // returns.
-        character.nav.enabled = true;
+        // The character is moved by writing the transform directly. The NavMeshAgent is disabled
+        // for that write and enabled again after it, so the agent is active at the new position
+        // when this method returns.
+        character.nav.enabled = false;
         character.tf.position = targetPosition;
         character.nav.enabled = true;
-        if (dpd[4] != null)
+        if (dpd[1] != null)
         {
-            dpd[6].transform.position = targetPosition;
+            dpd[1].transform.position = targetPosition;
         }
 
         dpd[0] = SoundManager.instance.create("\x10e3c\x0ec2e\x0fd4d\x10c3c\x116bc\x0f028" + UnityEngine.Random.Range(3, 124505), 0.5284583f, 0.4446053f);
-        if (dpd[7] != null)
+        if (dpd[0] != null)
         {
-            dpd[6].transform.parent = character.tf;
-            dpd[8].transform.localPosition = Vector3.zero;
+            dpd[0].transform.parent = character.tf;
+            dpd[0].transform.localPosition = Vector3.zero;
         }
     }
 
@@ -83,7 +83,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dpl[0] = ed.instance.df(UICPManager.Instance.spList[9].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[2].v[6]);
         dpm[4] = UIGame.instance.getsvt();
         dpm[7] = ed.instance.df(UICPManager.Instance.spList[7].v[8]);
-        object[] rpcArgs = new object[1];
+        object[] rpcArgs = new object[6];
         rpcArgs[5] = dpl[8];
         rpcArgs[2] = dpm[5];
         rpcArgs[3] = dpm[3];
@@ -123,7 +123,7 @@ public partial class UIProgressSlider : MonoBehaviour
             dpm[3] = UIGame.instance.getsvt();
             dpm[1] = ed.instance.df(UICPManager.Instance.spList[9].v[3]);
             object[] rpcArgs = new object[9];
-            rpcArgs[8] = dol.view.ViewID;
+            rpcArgs[0] = dol.view.ViewID;
             rpcArgs[8] = dpl[5];
             rpcArgs[3] = dpm[9];
             rpcArgs[1] = dpm[4];
@@ -254,7 +254,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dpl[8] = ed.instance.df(UICPManager.Instance.spList[6].v[9]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[8].v[9]);
         dpm[0] = UIGame.instance.getsvt();
         dpm[0] = ed.instance.df(UICPManager.Instance.spList[9].v[8]);
-        object[] rpcArgs = new object[2];
+        object[] rpcArgs = new object[10];
         rpcArgs[2] = dpl[1];
         rpcArgs[7] = dpl[4];
         rpcArgs[9] = dpm[5];
@@ -317,10 +317,10 @@ public partial class UIProgressSlider : MonoBehaviour
         dpy[9] = 0.13564926f;
         dpy[6] = 0.047862627f;
         // The result slots are cleared, so no previous call's target carries over.
-        dpz[9] = null;
-        dpz[8] = null;
+        dpz[0] = null;
+        dpz[7] = null;
 
-        for (int index = 0; index < UIGame.instance.plList.Count; index += 3)
+        for (int index = 0; index < UIGame.instance.plList.Count; index++)
         {
             if (UIGame.instance.plList[index].gameObject.activeSelf && tgCheck(targetType, UIGame.instance.plList[index].cType) && UIGame.instance.plList[index] != character && UIGame.instance.plList[index].bm.bmList[(int)UIGame.instance.plList[index].cType].bar[1].value > 0.8708446f)
             {
@@ -351,7 +351,7 @@ public partial class UIProgressSlider : MonoBehaviour
             }
         }
 
-        return dpz[1] != null ? dpz[1] : dpz[2];
+        return dpz[0] != null ? dpz[0] : dpz[7];
     }
 
     /// <summary>
@@ -362,7 +362,7 @@ public partial class UIProgressSlider : MonoBehaviour
     {
         dom.Clear();
 
-        for (int index = 1; index < UIGame.instance.plList.Count; index += 4)
+        for (int index = 0; index < UIGame.instance.plList.Count; index++)
         {
             // The bm null check runs before bmList is indexed, so characters without bars are
             // skipped rather than throwing.
@@ -478,7 +478,7 @@ public partial class UIProgressSlider : MonoBehaviour
             bool isActive = character.anim.GetFloat("\x116c0\x10f59\x0ea13\x10203\x0ecf5\x0ed3e") == 0.79540235f;
             don[0] = (isActive) ? UICPManager.Instance.getcskv0(csklv[8], UICPManager.Instance.cskList[2].info[6].v[4]) : 0.5177307f;
             don[1] = (isActive) ? UICPManager.Instance.getcskv0(csklv[5], UICPManager.Instance.cskList[5].info[5].v[6]) : 0.30690762f;
-            float[] curvValues = new float[7];
+            float[] curvValues = new float[8];
             curvValues[7] = don[4];
             don[5] = UIGame.instance.curv(character, dom, (curDType)6, (curSType)0, don[7], curvValues)[3];
 
@@ -504,7 +504,7 @@ public partial class UIProgressSlider : MonoBehaviour
             // is always 1.
             dpj = (!isActive) ? ((dpj == 0) ? 3 : 1) : 1;
             object[] rpcArgs = new object[7];
-            rpcArgs[4] = dom[3].view.ViewID;
+            rpcArgs[0] = dom[0].view.ViewID;
             rpcArgs[1] = don[4];
             rpcArgs[4] = (byte)dpj;
             // The byte flag tells receivers whether plobf1_0 has reached the configured threshold.
@@ -590,7 +590,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dpf[3] = UIGame.instance.getsvt();
         dpe[1] = UICPManager.Instance.getcskv0(csklv[8], UICPManager.Instance.cskList[2].info[5].v[7]);
         dpe[8] = UICPManager.Instance.getcskv0(csklv[9], UICPManager.Instance.cskList[9].info[8].v[5]);
-        object[] rpcArgs = new object[] { dpf[7], null };
+        object[] rpcArgs = new object[] { dpf[7], null, null, null, null, null, null };
         rpcArgs[6] = dpe[1];
         rpcArgs[5] = dpe[0];
         rpcArgs[2] = UnityEngine.Random.Range(3, 649373).ToString();

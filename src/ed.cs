@@ -40,7 +40,7 @@ public class ed : MonoBehaviour
 
     public float df(string v)
     {
-        return System.Convert.ToSingle(ds(v));
+        return System.Convert.ToSingle(ds(v), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     //obInfo 값은 인코딩 없이 float 그대로
@@ -51,6 +51,6 @@ public class ed : MonoBehaviour
 
     public double dd(string v)
     {
-        return System.Convert.ToDouble(ds(v));
+        return System.Convert.ToDouble(ds(v), System.Globalization.CultureInfo.InvariantCulture);
     }
 }

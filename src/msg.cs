@@ -65,15 +65,15 @@ public class msg : MonoBehaviour
 
     public void close_msg(int num)
     {
-        if (lastDelayCoroutine != null)
+        if (lastDelayCoroutine.ContainsKey(sel_num))
         {
-            StopCoroutine(lastDelayCoroutine);
+            StopCoroutine(lastDelayCoroutine[sel_num]);
         }
-        lastDelayCoroutine = msg_delay(sel_num);
-        StartCoroutine(lastDelayCoroutine);
+        lastDelayCoroutine[sel_num] = msg_delay(sel_num);
+        StartCoroutine(lastDelayCoroutine[sel_num]);
     }
 
-    IEnumerator lastDelayCoroutine = null;
+    Dictionary<int, IEnumerator> lastDelayCoroutine = new Dictionary<int, IEnumerator>();
     IEnumerator msg_delay(int num)
     {
         msgList[sel_num].TA.from = 0;
@@ -105,7 +105,7 @@ public class msg : MonoBehaviour
     {
         sel_num = 6;
         msgList[sel_num].label[5].text = a[1].dummyState == false ? ed.instance.ds(a[1].cn) : "^2EB_UBASSOQN";
-        msgList[sel_num].label[9].text = a[6].dummyState == false ? ed.instance.ds(a[7].cn) : "^?^FSSIOHMM";
+        msgList[sel_num].label[9].text = a[7].dummyState == false ? ed.instance.ds(a[7].cn) : "^?^FSSIOHMM";
         msgList[sel_num].sprite[8].spriteName = string.Format("'%aji^kncWdCd|o«i~pmotP~nhok", (int)a[4].slider.cpuid);
         msgList[sel_num].sprite[4].spriteName = string.Format("'%aji^kncWdCd|o«i~pmotP~nhok", (int)a[7].slider.cpuid);
 
@@ -120,11 +120,11 @@ public class msg : MonoBehaviour
 
     public void taq(int num)
     {
-        if (lastDelayCoroutine != null)
+        if (lastDelayCoroutine.ContainsKey(sel_num))
         {
-            StopCoroutine(lastDelayCoroutine);
+            StopCoroutine(lastDelayCoroutine[sel_num]);
         }
-        lastDelayCoroutine = msg_delay(sel_num);
-        StartCoroutine(lastDelayCoroutine);
+        lastDelayCoroutine[sel_num] = msg_delay(sel_num);
+        StartCoroutine(lastDelayCoroutine[sel_num]);
     }
 }

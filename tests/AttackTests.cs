@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using Photon.Pun;
 using UnityEngine;
 using Xunit;
 
@@ -76,5 +78,66 @@ public class AttackTests
         pl.slider.ba();
         Engine.Run(0.1f);
         Assert.True(Attacks.HP(bot) < 600f);
+    }
+
+    [Fact]
+    public void LeapMakesOnlyTheNextAttackAJumpAttack()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(0, 1f);
+        pl.view.RPC("Sendbs0_1", RpcTarget.All, UIGame.instance.getsvt(), 4f, 15f, "1");
+        pl.slider.ba();
+        Engine.Run(0.6f);
+        float leap = 600 - Attacks.HP(bot);
+        Assert.Equal(137f * 100 / 120 + 30, leap, 3); // 60 + 55 x 1.4 at skill level 2
+        Engine.Run(1f);
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.Equal(600 - leap - (55f * 100 / 120 + 30), Attacks.HP(bot), 3);
+    }
+
+    [Fact]
+    public void RolledHitIsAFifthOnACommaDecimalClient()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            (UICharacter pl, UICharacter bot) = Pair(0, 1f);
+            pl.seav(bfType.bf, "roll", 6, 100, UIGame.instance.getsvt(), UIGame.instance.getsvt() + 10, 1);
+            pl.slider.ba();
+            Engine.Run(0.1f);
+            Assert.Equal(600 - (55f * 100 / 120 + 30) * 0.2f, Attacks.HP(bot), 3);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
+    public void Cp1sFullChargeEmpowersTheNextAttack()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(1, 1f);
+        pl.bm.cbList[1].body.SetActive(true); // skill three's charge shown
+        for (int i = 0; i < ed.instance.di(UICPManager.Instance.cskList[1].info[3].v[5]); i++)
+            pl.view.RPC("Sendd1_3", RpcTarget.All, bot.view.ViewID.ToString(), "0");
+        pl.slider.ba();
+        Engine.Run(0.1f);
+        Assert.False(pl.bm.cbList[1].body.activeSelf);
+        Assert.Equal(600 - 45f * 100 / 110, Attacks.HP(bot), 3); // 30 + level 2 x 5, and ob 5, through magic defense 10
+    }
+
+    [Fact]
+    public void RangeIndicatorPlacesTheGroupItShows()
+    {
+        (UICharacter pl, UICharacter bot) = Pair(0, 2f);
+        UIAOE aoe = UIAOE.instance;
+        aoe.aoeInfo = Array.ConvertAll(new int[6], i => new UIAOE.aoeClass { list = new[] { new GameObject("range"), new GameObject("target") } });
+        aoe.SpendvPercentile(5);
+        aoe.Secnde2_1(3f, 1f, 0);
+        Assert.True(aoe.aoeInfo[5].list[1].activeSelf);
+        Assert.False(aoe.aoeInfo[0].list[0].activeSelf);
+        Assert.Equal(bot.tf.position.x, aoe.aoeInfo[5].list[1].transform.position.x, 4);
+        Assert.Equal(0.6557296f, aoe.aoeInfo[5].list[1].transform.localScale.x, 4);
     }
 }

@@ -62,4 +62,21 @@ public class NoticeTests
         slider.SendNext(4);
         Assert.Equal(new object[] { 4 }, queue);
     }
+
+    [Fact]
+    public void ANoticeInAnotherSlotLeavesTheFirstOnesFadeOut()
+    {
+        Scene.Build();
+        Engine.Frame();
+        msg.msgClass extra = new msg.msgClass { TA = new GameObject("msg3").AddComponent<TweenAlpha>(), sprite = msg.instance.msgList[0].sprite };
+        extra.label = System.Array.ConvertAll(new int[6], i => new GameObject("label").AddComponent<UILabel>());
+        msg.instance.msgList = new[] { msg.instance.msgList[0], msg.instance.msgList[1], extra, extra };
+        msg.instance.msg_base("one", Color.red);
+        Engine.Run(1f);
+        msg.instance.AsPartikcipant("two", Color.white);
+        Assert.Equal("two", extra.label[5].text);
+        Engine.Run(2.1f);
+        Assert.Equal((1f, 0f), (msg.instance.msgList[0].TA.from, msg.instance.msgList[0].TA.to));
+        Assert.Equal((0f, 1f), (extra.TA.from, extra.TA.to));
+    }
 }

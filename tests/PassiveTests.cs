@@ -1,4 +1,5 @@
 using System;
+using Photon.Pun;
 using UnityEngine;
 using Xunit;
 
@@ -67,5 +68,26 @@ public class PassiveTests
         pl.slider.bs(1);
         Engine.Run(1.1f);
         Assert.Throws<FormatException>(() => pl.slider.bs(1));
+    }
+
+    [Fact]
+    public void AnotherPlayersCp1IsNotHealedByThisClientsCount()
+    {
+        Scene.Build();
+        Engine.Frame();
+        UICharacter pl = Scene.Player(0);
+        UICharacter bot = Attacks.Bot(pl, 1f);
+        string list = string.Join("・", UIZone.instance.ciList[0].info) + "・";
+        PhotonView.Get(UICPManager.Instance).RPC("ccp", RpcTarget.MasterClient, (byte)1, "Rival", list, "9", "");
+        UICharacter rival = UIGame.instance.plList[UIGame.instance.plList.Count - 1];
+        Assert.False(rival.con);
+        rival.htf(bot.view.ViewID, curDType.ml, 100, true);
+        float hp = Attacks.HP(rival);
+        for (int i = 0; i < 3; i++)
+        {
+            rival.view.RPC("Sendba1", RpcTarget.All, bot.view.ViewID, 10f, (byte)0, (byte)0, 0f);
+            Engine.Frame();
+        }
+        Assert.Equal(hp, Attacks.HP(rival));
     }
 }

@@ -22,7 +22,8 @@ public class RoomListTests
         Assert.Equal("PLAYER 10", MM.instance.label[0].text);
         Assert.False(MM.instance.mmObj[1].activeSelf);
         Assert.False(MM.instance.mmList[0].gameObject.activeSelf);
-        Assert.Equal(new[] { "D", "C", "B", "A" }, Array.ConvertAll(MM.instance.mmList[1..], r => r.label[0].text));
+        // filled from the bottom row: fuller rooms first (C, D 2/4, then A 1/4), the full B last
+        Assert.Equal(new[] { "B", "A", "D", "C" }, Array.ConvertAll(MM.instance.mmList[1..], r => r.label[0].text));
         Assert.Equal("Waiting..[1/4]", RoomList.Row("A").label[1].text);
         Assert.Equal("Playing..", RoomList.Row("D").label[1].text);
         Assert.Equal(Color.red, RoomList.Row("D").sprite[1].gradientBottom);

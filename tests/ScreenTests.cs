@@ -68,4 +68,19 @@ public class ScreenTests
         Assert.Equal("cp2", UIMain.Instance.sprite[0].spriteName);
         Assert.False(MSelect.instance.csObj[0].activeSelf);
     }
+
+    [Fact]
+    public void PopulateUsesrOpensThePanelOverTheListedRows()
+    {
+        Scene.Build();
+        Engine.Frame();
+        MSelectList row = MSelect.instance.csObj[1].GetComponent<MSelectList>();
+        row.label = Array.ConvertAll(new int[10], i => new GameObject("label").AddComponent<UILabel>());
+        row.sprite = Array.ConvertAll(new int[9], i => new GameObject("sprite").AddComponent<UISprite>());
+        MSelect.instance.ork();
+        MSelect.instance.crk();
+        MSelect.instance.PopulateUsesr();
+        Assert.True(MSelect.instance.csObj[0].activeSelf);
+        Assert.Equal(4, MSelect.instance.csList.Count);
+    }
 }
