@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-//UIProgressSlider.2~5 의 작업 변수
+//UIProgressSlider 의 부분 파일들(SpecialsTargetsCp0, Cp0Cp1Cp2, Cp2Cp3, Copies)의 작업 변수
 public partial class UIProgressSlider : MonoBehaviour
 {
     private List<UICharacter> dom = new List<UICharacter>();
