@@ -11,40 +11,38 @@ using UnityEngine.AI;
 public partial class UIProgressSlider : MonoBehaviour
 {
     [PunRPC]
-    private void Sendsp_3(int viewId, float here, double a, double b, string present)
+    private void Sendsp_3(int viewId, float here, double startTime, double duration, string effectId)
     {
-        UICharacter temp = UIGame.instance.scpl(viewId);
-        if (temp == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        dpd[0] = ParticleManager.instance.create("zc0" + present, (float)b);
+        dpd[0] = ParticleManager.instance.create("zc0" + effectId, (float)duration);
         if (dpd[0] != null)
         {
-            dpd[0].transform.parent = temp.body.transform;
+            dpd[0].transform.parent = target.body.transform;
             dpd[0].transform.localPosition = Vector3.zero;
         }
-        dpd[1] = SoundManager.instance.create("cs87" + present, (float)b, 0f);
+        dpd[1] = SoundManager.instance.create("cs87" + effectId, (float)duration, 0f);
         if (dpd[1] != null)
         {
-            dpd[1].transform.parent = temp.body.transform;
+            dpd[1].transform.parent = target.body.transform;
             dpd[1].transform.localPosition = Vector3.zero;
         }
-        if (temp.con == true)
+        if (target.con == true)
         {
             if (dpr != null)
             {
                 StopCoroutine(dpr);
             }
-            dpr = htd_sp_3(temp, here, b, dpd[0], dpd[1]);
+            dpr = htd_sp_3(target, here, duration, dpd[0], dpd[1]);
             StartCoroutine(dpr);
         }
     }
 
-    IEnumerator htd_sp_3(UICharacter tmuid, float here, double b, GameObject partical, GameObject ps)
+    IEnumerator htd_sp_3(UICharacter target, float here, double b, GameObject partical, GameObject ps)
     {
-        UICharacter pTemp = tmuid;
-        float here2 = here;
         double nowtime = b;
         if (nowtime < UIGame.instance.getsvt())
         {
@@ -52,14 +50,14 @@ public partial class UIProgressSlider : MonoBehaviour
         }
         while (nowtime > UIGame.instance.getsvt())
         {
-            if (pTemp.plobf[0] == 1 || pTemp.plobf[1] == 1 || pTemp.plobf[7] == 1 || pTemp.plobf[9] == 1 || pTemp.plobf[16] == 1)
+            if (target.plobf[0] == 1 || target.plobf[1] == 1 || target.plobf[7] == 1 || target.plobf[9] == 1 || target.plobf[16] == 1)
             {
                 nowtime = UIGame.instance.getsvt();
             }
             yield return null;
         }
-        pTemp.bm.cbList[4].here += here2;
-        thereInOut(pTemp, 1, here2);
+        target.bm.cbList[4].here += here;
+        thereInOut(target, 1, here);
         if (partical != null)
         {
             ParticleManager.instance.destroy(partical.name);
@@ -88,13 +86,13 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void sp_4(int range)
+    private void sp_4(int btn)
     {
         dom.Clear();
         dol = tg0(1, character.tf.position, character.tmuid, ed.instance.df(UICPManager.Instance.spList[4].rg[0]) * 0.01f);
         if (dol != null)
         {
-            character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[4].cv[0]);
+            character.cskcvList[btn].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[4].cv[0]);
 
             dpl[0] = ed.instance.df(UICPManager.Instance.spList[4].v[1]);
             dpm[0] = UIGame.instance.getsvt();
@@ -104,33 +102,33 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [PunRPC]
-    private void Sendsp_4(int viewId, float a, double b, double c, string present)
+    private void Sendsp_4(int viewId, float buffValue, double startTime, double duration, string effectId)
     {
-        UICharacter temp = UIGame.instance.scpl(viewId);
-        if (temp == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        temp.seav(bfType.dfb, "df30", 17, a, b, b + c, 1);
-        temp.ccManager(2, c);
-        dpd[0] = ParticleManager.instance.create("zc23" + present, (float)c);
+        target.seav(bfType.dfb, "df30", 17, buffValue, startTime, startTime + duration, 1);
+        target.ccManager(2, duration);
+        dpd[0] = ParticleManager.instance.create("zc23" + effectId, (float)duration);
         if (dpd[0] != null)
         {
-            dpd[0].transform.parent = temp.tf;
+            dpd[0].transform.parent = target.tf;
             dpd[0].transform.localPosition = Vector3.zero;
         }
-        dpd[1] = SoundManager.instance.create("cs45" + present, (float)c, 0f);
+        dpd[1] = SoundManager.instance.create("cs45" + effectId, (float)duration, 0f);
         if (dpd[1] != null)
         {
-            dpd[1].transform.parent = temp.tf;
+            dpd[1].transform.parent = target.tf;
             dpd[1].transform.localPosition = Vector3.zero;
         }
     }
 
     /// 폭발
-    private void sp_5(int range)
+    private void sp_5(int btn)
     {
-        character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[5].cv[0]); //데이터에 1역할은 쿨타임 관리임.
+        character.cskcvList[btn].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[5].cv[0]); //데이터에 1역할은 쿨타임 관리임.
 
         dpl[0] = ed.instance.df(UICPManager.Instance.spList[5].v[1]);
         dpl[1] = ed.instance.df(UICPManager.Instance.spList[5].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[5].v[3]);
@@ -140,19 +138,19 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [PunRPC]
-    private void Sendsp_5(float a, float b, double c, double d)
+    private void Sendsp_5(float firstValue, float secondValue, double startTime, double duration)
     {
-        character.seav(bfType.bf, "df30", 5, a, c, c + d, 1);
-        character.seav(bfType.bf, "df30", 9, b, c, c + d, 0);
+        character.seav(bfType.bf, "df30", 5, firstValue, startTime, startTime + duration, 1);
+        character.seav(bfType.bf, "df30", 9, secondValue, startTime, startTime + duration, 0);
 
-        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)d);
+        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)duration);
         if (dpd[0] != null)
         {
             dpd[0].transform.parent = character.body.transform;
             dpd[0].transform.localPosition = Vector3.zero;
         }
 
-        dpd[1] = SoundManager.instance.create("cs87" + UnityEngine.Random.Range(0, 999999), (float)d, 0f);
+        dpd[1] = SoundManager.instance.create("cs87" + UnityEngine.Random.Range(0, 999999), (float)duration, 0f);
         if (dpd[1] != null)
         {
             dpd[1].transform.parent = character.body.transform;
@@ -160,26 +158,26 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void sp_6(int range)
+    private void sp_6(int btn)
     {
-        character.cskcvList[range].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[6].cv[0]); //데이터에 1역할은 쿨타임 관리임.
+        character.cskcvList[btn].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[6].cv[0]); //데이터에 1역할은 쿨타임 관리임.
 
         dpm[0] = ed.instance.df(UICPManager.Instance.spList[6].v[0]);
         PhotonView.Get(this).RPC("Sendsp_6", RpcTarget.All, dpm[0]);
     }
     [PunRPC]
-    private void Sendsp_6(double b)
+    private void Sendsp_6(double duration)
     {
-        character.ccManager(3, b);
+        character.ccManager(3, duration);
 
-        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)b);
+        dpd[0] = ParticleManager.instance.create("zc0" + UnityEngine.Random.Range(0, 999999), (float)duration);
         if (dpd[0] != null)
         {
             dpd[0].transform.parent = character.body.transform;
             dpd[0].transform.localPosition = Vector3.zero;
         }
 
-        dpd[1] = SoundManager.instance.create("cs22" + UnityEngine.Random.Range(0, 999999), (float)b, 0f);
+        dpd[1] = SoundManager.instance.create("cs22" + UnityEngine.Random.Range(0, 999999), (float)duration, 0f);
         if (dpd[1] != null)
         {
             dpd[1].transform.parent = character.body.transform;
@@ -187,7 +185,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    public UICharacter tg0(int a, Vector3 b, string c, float d)
+    public UICharacter tg0(int targetType, Vector3 origin, string teamId, float range)
     {
         dpy[0] = Mathf.Infinity;
         dpy[1] = Mathf.Infinity;
@@ -195,21 +193,21 @@ public partial class UIProgressSlider : MonoBehaviour
         dpz[1] = null;
         for (int i = 0; i < UIGame.instance.plList.Count; i++)
         {
-            if (UIGame.instance.plList[i].gameObject.activeSelf == true && tgCheck(a, UIGame.instance.plList[i].cType) == true && UIGame.instance.plList[i] != character && UIGame.instance.plList[i].bm.bmList[(int)UIGame.instance.plList[i].cType].bar[0].value > 0)
+            if (UIGame.instance.plList[i].gameObject.activeSelf == true && tgCheck(targetType, UIGame.instance.plList[i].cType) == true && UIGame.instance.plList[i] != character && UIGame.instance.plList[i].bm.bmList[(int)UIGame.instance.plList[i].cType].bar[0].value > 0)
             {
-                if ((UIGame.instance.plList[i].hcState == 0 && UIGame.instance.plList[i].uhcState == 0) || (UIGame.instance.plList[i].hcState == 1 && (UIGame.instance.plList[i].dhState == 1 || (character.hcState == 1 && Vector3.Distance(b, UIGame.instance.plList[i].tf.position) < 3f))))
+                if ((UIGame.instance.plList[i].hcState == 0 && UIGame.instance.plList[i].uhcState == 0) || (UIGame.instance.plList[i].hcState == 1 && (UIGame.instance.plList[i].dhState == 1 || (character.hcState == 1 && Vector3.Distance(origin, UIGame.instance.plList[i].tf.position) < 3f))))
                 {
-                    float v5temp;
-                    Vector3 temp = b;
-                    temp.y = 0;
-                    Vector3 temp1 = UIGame.instance.plList[i].tf.position;
-                    temp1.y = 0;
-                    v5temp = Vector3.Distance(temp, temp1);
-                    if (d > v5temp)
+                    float distance;
+                    Vector3 from = origin;
+                    from.y = 0;
+                    Vector3 to = UIGame.instance.plList[i].tf.position;
+                    to.y = 0;
+                    distance = Vector3.Distance(from, to);
+                    if (range > distance)
                     {
-                        if (dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] > v5temp) // 선 타겟 조건 플레이어가 보다 0 아이템이 보다 1
+                        if (dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] > distance) // 선 타겟 조건 플레이어가 보다 0 아이템이 보다 1
                         {
-                            dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] = v5temp; // 선 타겟 조건
+                            dpy[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] = distance; // 선 타겟 조건
                             dpz[UIGame.instance.plList[i].cType == cType.pc ? 0 : 1] = UIGame.instance.plList[i];
                         }
                     }
@@ -219,19 +217,19 @@ public partial class UIProgressSlider : MonoBehaviour
         return dpz[0] != null ? (dpz[0]) : (dpz[1]);
     }
 
-    public List<UICharacter> tg1(Vector3 pos, string b, float dist)
+    public List<UICharacter> tg1(Vector3 origin, string teamId, float range)
     {
         dom.Clear();
         for (int i = 0; i < UIGame.instance.plList.Count; i++)
         {
             if (UIGame.instance.plList[i].gameObject.activeSelf == true && UIGame.instance.plList[i] != character && UIGame.instance.plList[i].bm != null && UIGame.instance.plList[i].bm.bmList[(int)UIGame.instance.plList[i].cType].bar[0].value > 0)
             {
-                Vector3 temps = pos;
-                temps.y = 0;
-                Vector3 tempe = UIGame.instance.plList[i].tf.position;
-                tempe.y = 0;
-                float temp = Vector3.Distance(temps, tempe);
-                if (dist > temp)
+                Vector3 from = origin;
+                from.y = 0;
+                Vector3 to = UIGame.instance.plList[i].tf.position;
+                to.y = 0;
+                float distance = Vector3.Distance(from, to);
+                if (range > distance)
                 {
                     dom.Add(UIGame.instance.plList[i]);
                 }
@@ -241,18 +239,18 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     /// 타겟 찾기 내부 검증
-    private bool tgCheck(int a, cType b)
+    private bool tgCheck(int targetType, cType characterType)
     {
-        if (a == 0)
+        if (targetType == 0)
         {
-            if (b == cType.pc || b == cType.obj)
+            if (characterType == cType.pc || characterType == cType.obj)
             {
                 return true;
             }
         }
-        else if (a == 1)
+        else if (targetType == 1)
         {
-            if (b == cType.pc)
+            if (characterType == cType.pc)
             {
                 return true;
             }
@@ -260,16 +258,16 @@ public partial class UIProgressSlider : MonoBehaviour
         return false;
     }
 
-    public Vector3 mp(int a, Vector3 c0, Vector3 c1, float v1)
+    public Vector3 mp(int mode, Vector3 origin, Vector3 direction, float distance)
     {
-        if (a == 0)
+        if (mode == 0)
         {
-            c0.y = 0;
+            origin.y = 0;
             dqc[0] = Convert.ToSingle("0.2", System.Globalization.CultureInfo.InvariantCulture);
-            dqb[0] = Convert.ToInt32(v1 * dqc[0]);
+            dqb[0] = Convert.ToInt32(distance * dqc[0]);
             for (int i = 0; i < dqb[0]; i++)
             {
-                dqa = c0 + c1 * (v1 * 0.01f - i * dqc[0]);
+                dqa = origin + direction * (distance * 0.01f - i * dqc[0]);
                 dqd = Physics.OverlapCapsule(dqa + new Vector3(0, 5, 0), dqa - new Vector3(0, 5, 0), dqc[0] * 4, 1 << 9);
                 if (dqd.GetLength(0) == 0)
                 {
@@ -307,28 +305,26 @@ public partial class UIProgressSlider : MonoBehaviour
         }
         return ed.instance.sb.ToString();
     }
-    private float getrg(int a, int b)
+    private float getrg(int infoIndex, int rangeIndex)
     {
-        return ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[a].rg[b]) * 0.01f;
+        return ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[infoIndex].rg[rangeIndex]) * 0.01f;
     }
     /// 테스트, 내비메시 못박는 거
     IEnumerator testNavi(NavMeshAgent agent)
     {
-        UIProgressSlider parent = this;
-        NavMeshAgent agenta = agent;
-        agenta.Warp(parent.character.tf.position);
-        parent.character.nmStop = 1;
-        parent.character.allh = false;
-        parent.character.dh(agenta.remainingDistance / agenta.speed + 0.5f);
-        while (agenta.pathPending)
+        agent.Warp(character.tf.position);
+        character.nmStop = 1;
+        character.allh = false;
+        character.dh(agent.remainingDistance / agent.speed + 0.5f);
+        while (agent.pathPending)
         {
             yield return null;
         }
-        agenta.updatePosition = true;
-        agenta.updateRotation = true;
-        agenta.Warp(parent.character.tf.position);
-        parent.character.nmStop = 0;
-        parent.character.allh = true;
+        agent.updatePosition = true;
+        agent.updateRotation = true;
+        agent.Warp(character.tf.position);
+        character.nmStop = 0;
+        character.allh = true;
     }
 
     private void ba0()
@@ -372,14 +368,14 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendba0(int viewId, float a, byte bomode, byte g)
+    private void Sendba0(int viewId, float damage, byte bomode, byte heavy)
     {
-        UICharacter temp = UIGame.instance.scpl(viewId);
-        if (temp == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        character.tf.LookAt(temp.tf);
+        character.tf.LookAt(target.tf);
         character.anim.SetFloat("jumpat", bomode);
         if (bomode == 2)
         {
@@ -389,7 +385,7 @@ public partial class UIProgressSlider : MonoBehaviour
         {
             character.anim.SetTrigger("jump");
         }
-        StartCoroutine(htd_ba0(temp, a, bomode, g));
+        StartCoroutine(htd_ba0(target, damage, bomode, heavy));
         if (character.con == true)
         {
             character.lockManager(0, bomode == 2 ? 0.4f : 0.25f);
@@ -399,25 +395,23 @@ public partial class UIProgressSlider : MonoBehaviour
         character.dh(2f);
     }
 
-    IEnumerator htd_ba0(UICharacter a, float here, int bomode, byte c)
+    IEnumerator htd_ba0(UICharacter target, float damage, int bomode, byte heavy)
     {
-        UICharacter finalTemp = a;
-        int bomode2 = bomode;
-        if (bomode2 == 2)
+        if (bomode == 2)
         {
             yield return new WaitForSeconds(0.5f);
         }
-        finalTemp.htf(character.view.ViewID, curDType.ml, here, true);
+        target.htf(character.view.ViewID, curDType.ml, damage, true);
 
-        dpd[0] = ParticleManager.instance.create("zc24" + UnityEngine.Random.Range(0, 999999), (float)5.5 + (bomode2 == 1 ? 0.1f : 0));
+        dpd[0] = ParticleManager.instance.create("zc24" + UnityEngine.Random.Range(0, 999999), 5.5f + (bomode == 1 ? 0.1f : 0));
         if (dpd[0] != null)
         {
             dpd[0].transform.parent = character.body.transform;
             dpd[0].transform.localPosition = Vector3.zero;
-            dpd[0].transform.LookAt(new Vector3(finalTemp.transform.position.x, finalTemp.transform.position.y, finalTemp.transform.position.z));
+            dpd[0].transform.LookAt(target.transform.position);
         }
         dpd[1] = null;
-        if (c == 1)
+        if (heavy == 1)
         {
             dpd[1] = SoundManager.instance.plindlsound("cs12", character.avatar.son[3]);
             dpd[1].transform.parent = character.body.transform;
@@ -425,7 +419,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
         else
         {
-            dpd[1] = SoundManager.instance.create("cs" + bomode2 + 1 + UnityEngine.Random.Range(0, 999999), (float)5.5 + (bomode2 == 1 ? 0.1f : 0), 0f);
+            dpd[1] = SoundManager.instance.create("cs" + bomode + 1 + UnityEngine.Random.Range(0, 999999), 5.5f + (bomode == 1 ? 0.1f : 0), 0f);
             if (dpd[1] != null)
             {
                 dpd[1].transform.parent = character.body.transform;
@@ -461,17 +455,16 @@ public partial class UIProgressSlider : MonoBehaviour
 
     IEnumerator bs0_0_Check()
     {
-        UIProgressSlider parent = this;
         while (true)
         {
             // 스페셜 스킬 게이지 시간
             if (UIGame.instance.getsvt() >= dqf + character.ps_0endTime)
             {
-                if (character.uiCharacter == parent.character && UIGame.instance.isUseUI == false)
+                if (character.uiCharacter == character && UIGame.instance.isUseUI == false)
                 {
                     UITIPTouch.instance.x1(LocalizeManager.instance.fref(2151));
                 }
-                PhotonView.Get(parent).RPC("Sendbs0_0", RpcTarget.All);
+                PhotonView.Get(this).RPC("Sendbs0_0", RpcTarget.All);
                 character.ps_0endTime = 0;
             }
             yield return null;
@@ -489,12 +482,12 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [PunRPC]
-    private void Sendbs0_1(double a, float b, float c, string present)
+    private void Sendbs0_1(double startTime, float duration, float buffValue, string effectId)
     {
         character.anim.SetFloat("jumpat", 0.1f);
-        character.seav(bfType.bf, "df30", 17, c, a, a + b, 1);
+        character.seav(bfType.bf, "df30", 17, buffValue, startTime, startTime + duration, 1);
 
-        doz[0] = ParticleManager.instance.create("zc41" + present, 4.5f);
+        doz[0] = ParticleManager.instance.create("zc41" + effectId, 4.5f);
         if (doz[0] != null)
         {
             doz[0].transform.parent = character.cPosList[0];
@@ -502,7 +495,7 @@ public partial class UIProgressSlider : MonoBehaviour
             doz[0].transform.localPosition = Vector3.zero;
             doz[0].transform.localRotation = Quaternion.identity;
         }
-        doz[1] = SoundManager.instance.create("cs49" + present, 3f, 0f);
+        doz[1] = SoundManager.instance.create("cs49" + effectId, 3f, 0f);
         if (doz[1] != null)
         {
             doz[1].transform.parent = character.body.transform;
@@ -525,16 +518,14 @@ public partial class UIProgressSlider : MonoBehaviour
     /// 바이탈스킬1 효과 시간 후 이펙트 삭제
     IEnumerator htd_bs0_1(GameObject partical)
     {
-        UIProgressSlider parent = this;
-        GameObject particals = partical;
         yield return new WaitForSeconds(UICPManager.Instance.getcskv0(csklv[1], UICPManager.Instance.cskList[0].info[1].v[0]));
-        PhotonView.Get(parent).RPC("Sende0_1", RpcTarget.All, particals != null ? particals.name : string.Empty);
+        PhotonView.Get(this).RPC("Sende0_1", RpcTarget.All, partical != null ? partical.name : string.Empty);
     }
 
     [PunRPC]
-    private void Sende0_1(string a) // 이펙트 삭제
+    private void Sende0_1(string particleName) // 이펙트 삭제
     {
-        ParticleManager.instance.destroy(a);
+        ParticleManager.instance.destroy(particleName);
     }
 
     /// 바이탈 스킬 2
@@ -584,18 +575,18 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [PunRPC]
-    private void Sendbs0_3(string present)
+    private void Sendbs0_3(string effectId)
     {
         character.anim.Play("UV_attack_ch");
 
-        dpb[0] = ParticleManager.instance.create("zc60" + present, 3f);
+        dpb[0] = ParticleManager.instance.create("zc60" + effectId, 3f);
         if (dpb[0] != null)
         {
             dpb[0].transform.parent = character.body.transform;
             dpb[0].transform.localPosition = Vector3.zero;
         }
 
-        dpb[1] = SoundManager.instance.create("cs37" + present, 3f, 0f);
+        dpb[1] = SoundManager.instance.create("cs37" + effectId, 3f, 0f);
         if (dpb[1] != null)
         {
             dpb[1].transform.parent = character.body.transform;
@@ -619,11 +610,8 @@ public partial class UIProgressSlider : MonoBehaviour
     /// 바이탈스킬3 발동 후 3초 타이머
     IEnumerator htd_bs0_3(GameObject partical, GameObject ps)
     {
-        UIProgressSlider parent = this;
-        GameObject particals = partical;
-        GameObject pss = ps;
         yield return new WaitForSeconds(3f);
-        PhotonView.Get(parent).RPC("Sende0_3", RpcTarget.All, particals != null ? particals.name : string.Empty, pss != null ? pss.name : string.Empty);
+        PhotonView.Get(this).RPC("Sende0_3", RpcTarget.All, partical != null ? partical.name : string.Empty, ps != null ? ps.name : string.Empty);
     }
 
     [PunRPC]
