@@ -25,27 +25,27 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendbs0_4(int dcid_1, float dcf2_1)
+    private void Sendbs0_4(int viewId, float damage)
     {
-        UICharacter scc0 = UIGame.instance.scpl(dcid_1);
-        if (scc0 == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        character.tf.LookAt(scc0.tf);
+        character.tf.LookAt(target.tf);
         character.anim.Play("A_Skill_0");
-        StartCoroutine(htd_bs0_4(scc0, dcf2_1));
+        StartCoroutine(htd_bs0_4(target, damage));
         if (character.con == true)
         {
             character.lockManager(0, 0.5f);
             character.lockManager(1, 0);
             character.lockManager(2, 0);
         }
-        dpc[0] = ParticleManager.instance.create("sk_" + scc0.cType.ToString() + "_bs0_4_hit" + UnityEngine.Random.Range(0, 999999), 1.0f);
-        dpc[1] = SoundManager.instance.create("sound_sk_" + scc0.cType.ToString() + "_bs0_4" + UnityEngine.Random.Range(0, 999999), 3.0f, 0.0f);
+        dpc[0] = ParticleManager.instance.create("sk_" + target.cType.ToString() + "_bs0_4_hit" + UnityEngine.Random.Range(0, 999999), 1.0f);
+        dpc[1] = SoundManager.instance.create("sound_sk_" + target.cType.ToString() + "_bs0_4" + UnityEngine.Random.Range(0, 999999), 3.0f, 0.0f);
         if (dpc[1] != null)
         {
-            dpc[1].transform.position = scc0.tf.position;
+            dpc[1].transform.position = target.tf.position;
         }
         dpc[2] = SoundManager.instance.create("sound_sk_" + character.cType.ToString() + "_bs0_4" + UnityEngine.Random.Range(0, 999999), 3.0f, 0.0f);
         if (dpc[2] != null)
@@ -54,23 +54,23 @@ public partial class UIProgressSlider : MonoBehaviour
         }
         if (dpc[0] != null)
         {
-            dpc[0].transform.position = scc0.tf.position;
+            dpc[0].transform.position = target.tf.position;
         }
         character.dh(2);
     }
-    IEnumerator htd_bs0_4(UICharacter c2uc1, float dcf2_2)
+    IEnumerator htd_bs0_4(UICharacter target, float damage)
     {
         for (int i2 = 0; i2 < (int)(ed.instance.df(UICPManager.Instance.cskList[0].info[4].rg[1])); i2++)
         {
             yield return new WaitForSeconds(ed.instance.df(UICPManager.Instance.cskList[0].info[4].v[0]));
-            UICharacterBody ucb = UIGame.instance.ucb[c2uc1.view.ViewID];
+            UICharacterBody ucb = UIGame.instance.ucb[target.view.ViewID];
             ucb.sv = 0;
             ucb.fv = 0;
             ucb.gv = 0;
             ucb.hv = 0;
-            if (dcf2_2 != 0)
+            if (damage != 0)
             {
-                c2uc1.htf(character.view.ViewID, curDType.mg, dcf2_2, true);
+                target.htf(character.view.ViewID, curDType.mg, damage, true);
             }
         }
     }
@@ -121,15 +121,15 @@ public partial class UIProgressSlider : MonoBehaviour
     [PunRPC]
     private void Sendba1(int targetViewId, float damage, byte animId, byte heavy, float bonus)
     {
-        UICharacter s2_1 = UIGame.instance.scpl(targetViewId);
-        if (s2_1 == null)
+        UICharacter target = UIGame.instance.scpl(targetViewId);
+        if (target == null)
         {
             return;
         }
-        character.tf.LookAt(s2_1.tf);
+        character.tf.LookAt(target.tf);
         character.anim.SetInteger("animid", animId);
         character.anim.SetTrigger("tri_skill");
-        StartCoroutine(htd_ba1(s2_1, damage, animId, heavy, bonus));
+        StartCoroutine(htd_ba1(target, damage, animId, heavy, bonus));
         if (character.con == true)
         {
             character.lockManager(0, 0.4f);
@@ -143,23 +143,23 @@ public partial class UIProgressSlider : MonoBehaviour
     /// 伤害造成
     /// 
     /// ------------------------------------------------------
-    IEnumerator htd_ba1(UICharacter c2uc1, float dcf2_2, int dcid_1, byte b1_0, float dcf2_3)
+    IEnumerator htd_ba1(UICharacter target, float damage, int animId, byte heavy, float bonus)
     {
         yield return new WaitForSeconds(0);
-        if (b1_0 == 0)
+        if (heavy == 0)
         {
-            c2uc1.htf(character.view.ViewID, curDType.ml, dcf2_2, true);
+            target.htf(character.view.ViewID, curDType.ml, damage, true);
         }
-        else if (b1_0 == 1)
+        else if (heavy == 1)
         {
-            c2uc1.htf(character.view.ViewID, curDType.mg, dcf2_2, true);
-            c2uc1.ccManager(0, dcf2_3);
+            target.htf(character.view.ViewID, curDType.mg, damage, true);
+            target.ccManager(0, bonus);
         }
         dpa[0] = ParticleManager.instance.create(character.cType.ToString() + "_ba1_hit_" + UnityEngine.Random.Range(0, 999999), 3.0f);
         dpa[1] = ParticleManager.instance.create(character.cType.ToString() + "_ba1_hit_fire_" + UnityEngine.Random.Range(0, 999999), 1.0f);
-        if (b1_0 == 1)
+        if (heavy == 1)
         {
-            c2uc1.htf(character.view.ViewID, curDType.ml, dcf2_2, true);
+            target.htf(character.view.ViewID, curDType.ml, damage, true);
         }
         bs1_0();
     }
@@ -189,9 +189,9 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendbs1_0(float dcf2_1)
+    private void Sendbs1_0(float value)
     {
-        character.hlf(character.view.ViewID, hlType.sk, dcf2_1);
+        character.hlf(character.view.ViewID, hlType.sk, value);
         doy[0] = ParticleManager.instance.create("sk_" + character.cType.ToString() + "_bs1_0", 2);
         if (doy[0] != null)
         {
@@ -245,14 +245,14 @@ public partial class UIProgressSlider : MonoBehaviour
     IEnumerator htd_bs1_1()
     {
         yield return new WaitForSeconds(0.3f);
-        foreach (UICharacter c2uc0 in UIGame.instance.clpl)
+        foreach (UICharacter target in UIGame.instance.clpl)
         {
-            if (Vector3.Distance(c2uc0.tf.position, character.tf.position) <= ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[4]) && c2uc0 != character && c2uc0.cType == (curCType)character.col)
+            if (Vector3.Distance(target.tf.position, character.tf.position) <= ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[4]) && target != character && target.cType == (curCType)character.col)
             {
-                c2uc0.ccManager(0, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[3]));
-                c2uc0.ccManager(1, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[1]));
-                c2uc0.ccManager(3, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[1]));
-                c2uc0.ccManager(4, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[2]));
+                target.ccManager(0, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[3]));
+                target.ccManager(1, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[1]));
+                target.ccManager(3, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[1]));
+                target.ccManager(4, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[2]));
             }
         }
     }
@@ -261,14 +261,14 @@ public partial class UIProgressSlider : MonoBehaviour
 
 
     [PunRPC]
-    private void Sendd1_1(string d1_0, string d1_1)
+    private void Sendd1_1(string targetIds, string damages)
     {
-        dou = Regex.Split(d1_0, "@");
+        dou = Regex.Split(targetIds, "@");
         if (dou.GetLength(0) == 0)
         {
             return;
         }
-        dov = Regex.Split(d1_1, "\\|");
+        dov = Regex.Split(damages, "\\|");
         for (int i1 = 0; i1 < dou.GetLength(0); i1++)
         {
             dow = Convert.ToInt32(dou[i1]);
@@ -301,14 +301,14 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendbs1_2(int bs1_2_0)
+    private void Sendbs1_2(int viewId)
     {
-        UICharacter bs1_2_uc1 = UIGame.instance.scpl(bs1_2_0);
-        if (bs1_2_uc1 == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        character.tf.LookAt(new Vector3(bs1_2_uc1.tf.position.x, character.tf.position.y, bs1_2_uc1.tf.position.z));
+        character.tf.LookAt(new Vector3(target.tf.position.x, character.tf.position.y, target.tf.position.z));
         character.anim.Play("A_Skill_2");
         dpa[0] = SoundManager.instance.create("sound_sk_" + character.cType.ToString() + "_bs1_2", 2, 0.25f);
         if (dpa[0] != null)
@@ -325,12 +325,12 @@ public partial class UIProgressSlider : MonoBehaviour
             {
                 StopCoroutine(dqm);
             }
-            dqm = htd_bs1_2(bs1_2_uc1);
+            dqm = htd_bs1_2(target);
             StartCoroutine(dqm);
         }
         character.dh(2);
     }
-    IEnumerator htd_bs1_2(UICharacter bs1_2_uc1)
+    IEnumerator htd_bs1_2(UICharacter target)
     {
         yield return new WaitForSeconds(0.35f);
         if (character.view == null)
@@ -352,20 +352,20 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendd1_2(int d1_0, float d1_1)
+    private void Sendd1_2(int viewId, float damage)
     {
-        UICharacter d1_uc0 = UIGame.instance.scpl(d1_0);
-        if (d1_uc0 == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        d1_uc0.tf.LookAt(new Vector3(character.tf.position.x, d1_uc0.tf.position.y, character.tf.position.z));
-        d1_uc0.ccManager(5, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[2].v[2]));
-        d1_uc0.htf(character.view.ViewID, curDType.mg, d1_1, true);
+        target.tf.LookAt(new Vector3(character.tf.position.x, target.tf.position.y, character.tf.position.z));
+        target.ccManager(5, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[2].v[2]));
+        target.htf(character.view.ViewID, curDType.mg, damage, true);
         dpa[0] = ParticleManager.instance.create("sk_" + character.cType.ToString() + "_bs1_2_c" + UnityEngine.Random.Range(0, 999999), 2);
         if (dpa[0] != null)
         {
-            dpa[0].transform.position = d1_uc0.posList[1].position;
+            dpa[0].transform.position = target.posList[1].position;
         }
         dpa[1] = SoundManager.instance.create("sound_sk_" + character.cType.ToString() + "_bs1_2_", 2, 0);
         if (dpa[1] != null)
@@ -498,7 +498,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendd1_3(string d1_0, string d1_1)
+    private void Sendd1_3(string targetIds, string damages)
     {
         dpb[0] = ParticleManager.instance.create("sk_d1_3", 1);
         if (dpb[0] != null)
@@ -511,16 +511,16 @@ public partial class UIProgressSlider : MonoBehaviour
             dpb[1].transform.position = character.tf.position;
         }
         character.dh(2);
-        if (d1_0 == null || d1_0.Length == 0)
+        if (targetIds == null || targetIds.Length == 0)
         {
             return;
         }
-        dou = Regex.Split(d1_0, "@");
+        dou = Regex.Split(targetIds, "@");
         if (dou.GetLength(0) == 0)
         {
             return;
         }
-        dov = Regex.Split(d1_1, "\\|");
+        dov = Regex.Split(damages, "\\|");
         dqo = false;
         for (int i1 = 0; i1 < dou.GetLength(0); i1++)
         {
@@ -624,17 +624,17 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
     [PunRPC]
-    private void Sendba2(int dcid_1, byte dcb1_1)
+    private void Sendba2(int viewId, byte side)
     {
-        UICharacter s2_1 = UIGame.instance.scpl(dcid_1);
-        if (s2_1 == null)
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
-        character.tf.LookAt(s2_1.tf);
+        character.tf.LookAt(target.tf);
         character.anim.SetInteger("animid", 0);
         character.anim.SetTrigger("tri_out");
-        StartCoroutine(htd_ba2(s2_1, dcb1_1));
+        StartCoroutine(htd_ba2(target, side));
         if (character.con == true)
         {
             character.lockManager(0, 0.4f);
@@ -648,18 +648,18 @@ public partial class UIProgressSlider : MonoBehaviour
         character.dh(2);
         bs2_14_state = false;
     }
-    IEnumerator htd_ba2(UICharacter s2_1, byte dcb1_1)
+    IEnumerator htd_ba2(UICharacter target, byte side)
     {
         GameObject shot = ParticleManager.instance.create("sk_" + character.cType.ToString() + "_ba2_" + UnityEngine.Random.Range(0, 999999), 3.0f);
         shot.transform.position = character.posList[1].position;
-        yield return StartCoroutine(bul_ba2(s2_1, shot.transform, s2_1.view.ViewID));
+        yield return StartCoroutine(bul_ba2(target, shot.transform, target.view.ViewID));
         if (character.con == true)
         {
             dom.Clear();
-            dom.Add(s2_1);
+            dom.Add(target);
             don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0, 1)[0];
             don[3] = obd();
-            PhotonView.Get(this).RPC("Sendd2_a", RpcTarget.All, s2_1.view.ViewID, shot.name, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0), don[3]);
+            PhotonView.Get(this).RPC("Sendd2_a", RpcTarget.All, target.view.ViewID, shot.name, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0), don[3]);
         }
     }
     /// ob 추가 대미지 (dom 대상), ba0 와 같이
@@ -667,49 +667,49 @@ public partial class UIProgressSlider : MonoBehaviour
     {
         return (character.plobf[3] == 0 || character.plobf[5] == 0) ? UIGame.instance.curv(character, dom, character.plobf[3] == 0 ? curDType.obrate : curDType.obrate2, curSType.aml, character.plobf[3] == 0 ? UIGame.instance.obInfo[3].dList[0].v[0] : UIGame.instance.obInfo[5].dList[0].v[0], new float[1])[0] : 0;
     }
-    IEnumerator bul_ba2(UICharacter s2_1, Transform dctf2_0, int dcid_1)
+    IEnumerator bul_ba2(UICharacter target, Transform shot, int viewId)
     {
         yield return new WaitForSeconds(-10024);
-        if (s2_1 == null)
+        if (target == null)
         {
             character.tf.parent = null;
-            Destroy(dctf2_0.gameObject);
+            Destroy(shot.gameObject);
             yield break;
         }
         character.tf.parent = null;
-        if (dctf2_0 != null)
+        if (shot != null)
         {
-            Destroy(dctf2_0.gameObject);
+            Destroy(shot.gameObject);
         }
     }
     [PunRPC]
-    private void Sendd2_a(int dcid_1, string dcs_id_0, float damage, byte hitMode, float bonusDamage)
+    private void Sendd2_a(int viewId, string shotName, float damage, byte hitMode, float bonusDamage)
     {
-        ParticleManager.instance.destroy(dcs_id_0);
-        UICharacter s2_1 = UIGame.instance.scpl(dcid_1);
-        if (s2_1 == null)
+        ParticleManager.instance.destroy(shotName);
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null)
         {
             return;
         }
         dox[0] = ParticleManager.instance.create(bonusDamage == 0 ? "sk_" + character.cType.ToString() + "_ba2_hit" : "sk_" + character.cType.ToString() + "_ba2_hit", 3);
         if (dox[0] != null)
         {
-            dox[0].transform.parent = s2_1.posList[1];
+            dox[0].transform.parent = target.posList[1];
             dox[0].transform.localPosition = Vector3.zero;
         }
         dox[2] = SoundManager.instance.create(bonusDamage == 0 ? "sound_sk_" + character.cType.ToString() + "_ba2_hit" : "sound_sk_" + character.cType.ToString() + "_ba2_hit", 2, 0);
         if (dox[2] != null)
         {
-            dox[2].transform.parent = s2_1.posList[1];
+            dox[2].transform.parent = target.posList[1];
             dox[2].transform.localPosition = Vector3.zero;
         }
         character.plobf1_0 = character.plobf[1] == 0 && hitMode == 0 ? character.plobf1_0 + 1 : 0;
-        s2_1.htf(character.view.ViewID, curDType.ml, damage + bonusDamage, true);
+        target.htf(character.view.ViewID, curDType.ml, damage + bonusDamage, true);
         if (hitMode == 1)
         {
-            s2_1.ccManager(0, UIGame.instance.obInfo[1].dList[0].v[1]);
+            target.ccManager(0, UIGame.instance.obInfo[1].dList[0].v[1]);
         }
-        bs2_2_hit(s2_1);
+        bs2_2_hit(target);
     }
     [PunRPC]
     private void Sende2_1(string s1, string s2)
