@@ -23,24 +23,24 @@ public partial class UIProgressSlider : MonoBehaviour {
         PhotonView.Get(this).RPC("Sendbs2_1", RpcTarget.All, dqs, Random.Range(0, 999999).ToString(), Random.Range(0, 999999).ToString(), ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].v[0]));
     }
     [PunRPC]
-    private void Sendbs2_1(Vector3 dsd, string a, string b, float c) {
-        character.anim.Play("t1");        //애니메이션 재생, 실제 이펙트는 c초동안 출력
+    private void Sendbs2_1(Vector3 direction, string a, string b, float duration) {
+        character.anim.Play("t1");        //애니메이션 재생, 실제 이펙트는 duration초동안 출력
         character.anim.SetFloat("p1", character.anim.GetFloat("p1") == 0f ? 0.1f : (character.anim.GetFloat("p1") == 0.2f ? 0.3f : character.anim.GetFloat("p1")));
-        character.tf.LookAt(character.tf.position + dsd); //이동 방향을 바라본다.
+        character.tf.LookAt(character.tf.position + direction); //이동 방향을 바라본다.
         //이펙트 파일 생성
-        doz[0] = ParticleManager.instance.create("w2/" + a, c);              //손잡이 궤적 스트립
+        doz[0] = ParticleManager.instance.create("w2/" + a, duration);              //손잡이 궤적 스트립
         dqt[0] = doz[0];
         if (doz[0] != null) {
             doz[0].transform.parent = character.cPosList[1];     //캐릭터 자식 1번 하위로 지정
             doz[0].transform.localPosition = Vector3.zero;       //로컬 위치를 0으로 조절
         }
-        doz[0] = ParticleManager.instance.create("w2/" + b, c);         //손잡이 궤적 스트립
+        doz[0] = ParticleManager.instance.create("w2/" + b, duration);         //손잡이 궤적 스트립
         dqt[1] = doz[0];
         if (doz[0] != null) {
             doz[0].transform.parent = character.cPosList[2];     //캐릭터 자식 2번 하위로 지정
             doz[0].transform.localPosition = Vector3.zero;       //로컬 위치를 0으로 조절
         }
-        doz[0] = ParticleManager.instance.create("w2/w2_0_0", c);         //현재 아이템 이펙트
+        doz[0] = ParticleManager.instance.create("w2/w2_0_0", duration);         //현재 아이템 이펙트
         if (doz[0] != null) {
             doz[0].transform.parent = character.body.transform;     //몸 하위로 지정
             doz[0].transform.localPosition = Vector3.zero;       //로컬 위치를 0으로 조절
@@ -56,10 +56,10 @@ public partial class UIProgressSlider : MonoBehaviour {
             character.lockManager(1, 0d);                                                   //1번 좌표이동 락 초기화
             character.lockManager(2, 0d);                                                   //2번 회전 락 초기화
             character.rigid.drag = ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[1].rg[0]) * .01f; //캐릭터의 리지드바디 항력 정도 변경
-            character.rigid.velocity = dsd * (4f * character.rigid.drag);                   //캐릭터의 속도 각도에 힘주기(항력의 4배만큼)
+            character.rigid.velocity = direction * (4f * character.rigid.drag);                   //캐릭터의 속도 각도에 힘주기(항력의 4배만큼)
             
             if (dqu != null) StopCoroutine(dqu);
-            dqu = delay_bs2_1(c);
+            dqu = delay_bs2_1(duration);
             StartCoroutine(dqu);
         }
         character.dh(2f);                         //sub2, sub3 스킬에 대한 캐릭터의 지속시간
@@ -97,13 +97,13 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
     }
     [PunRPC]
-    private void Sendbs2_2(int tmvid, int gber, string a) { //착탄 활성화
-        UICharacter b = UIGame.instance.scpl(tmvid);
-        if (b == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
-        dqw = gber;                                               //착탄의 상태를 전달
-        dpa[0] = ParticleManager.instance.create("w2/w2_" + (11 + gber) + "_0", 3f);    //착탄을 친 캐릭터에서 생성
+    private void Sendbs2_2(int viewId, int shieldState, string a) { //착탄 활성화
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
+        dqw = shieldState;                                               //착탄의 상태를 전달
+        dpa[0] = ParticleManager.instance.create("w2/w2_" + (11 + shieldState) + "_0", 3f);    //착탄을 친 캐릭터에서 생성
         if (dpa[0] != null) {
-            dpa[0].transform.parent = b.body.transform;               //착탄을 b의 몸에 붙인다
+            dpa[0].transform.parent = target.body.transform;               //착탄을 대상의 몸에 붙인다
             dpa[0].transform.localPosition = Vector3.zero;            //로컬 위치를 0으로 조절
             dqx = dpa[0];                                          //착탄 오브젝트를 담는다
         }
@@ -136,13 +136,13 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
     }
     [PunRPC]
-    private void Sendbs2_3(int tmvid) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
-        UICharacter b = UIGame.instance.scpl(tmvid);
-        if (b == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
-        character.tf.LookAt(b.tf);                                   //LookAt으로 상대방 방향을 바라보게 됨
+    private void Sendbs2_3(int viewId) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
+        character.tf.LookAt(target.tf);                                   //LookAt으로 상대방 방향을 바라보게 됨
         
         character.anim.Play("t3");                                   //애니메이션 "t3" 작동
-        StartCoroutine(htd_bs2_3(b));
+        StartCoroutine(htd_bs2_3(target));
         
         if(character.con) {                                          //소유권을 가진 사람만 수행
             character.lockManager(0, .3f);                           //0번 카메라 락 .3초 동안 카메라 기능 잠깐 정지
@@ -152,26 +152,26 @@ public partial class UIProgressSlider : MonoBehaviour {
         character.dh(2f);                                            //sub2, sub3 스킬에 대한 캐릭터의 지속시간
         bs2_14_state = false;                    //sub14번 지속시간의 상태
     }
-    private IEnumerator htd_bs2_3(UICharacter tgc) {
-        Transform tgw;                                                                   //상대방의 무기 홀더
-        if(tgc.cWeaponList[0].name == "90100000") {
-            tgw = (tgc.cWeaponList[0].gameObject.transform.parent);
+    private IEnumerator htd_bs2_3(UICharacter target) {
+        Transform weaponHolder;                                                                   //상대방의 무기 홀더
+        if(target.cWeaponList[0].name == "90100000") {
+            weaponHolder = (target.cWeaponList[0].gameObject.transform.parent);
         }
-        else if(tgc.cWeaponList[1].name == "90200000") {
-            tgw = (tgc.cWeaponList[1].gameObject.transform.parent);
+        else if(target.cWeaponList[1].name == "90200000") {
+            weaponHolder = (target.cWeaponList[1].gameObject.transform.parent);
         }
         else {
-            tgw = null;
+            weaponHolder = null;
         }
         if (doz[0] != null && doz[0].transform.parent != null) doz[0].transform.parent = null;     //이펙트 부모 제거
         if (doz[1] != null && doz[1].transform.parent != null) doz[1].transform.parent = null;
-        StartCoroutine(bul_bs2_3(tgc, tgw));
+        StartCoroutine(bul_bs2_3(target, weaponHolder));
         yield return new WaitForSeconds(1f);
         for (int i = 0; i < 2; i++) if (doz[i] != null) doz[i].transform.parent = character.tf;  //1초 후에 배치
     }
-    private IEnumerator bul_bs2_3(UICharacter tgc, Transform tgw) {
+    private IEnumerator bul_bs2_3(UICharacter target, Transform weaponHolder) {
         if (doz[0] == null || doz[1] == null) { yield break; }
-        Transform me = character.tf, tg = tgc.tf;
+        Transform me = character.tf, tg = target.tf;
         Vector3[] MV = new Vector3[3];
         if (character == UICPManager.Instance.Mychar) {
             MV[0] = character.sbsList[0].tf.localPosition;
@@ -179,22 +179,21 @@ public partial class UIProgressSlider : MonoBehaviour {
             MV[2] = character.cazWhArr[0].localPosition;
         }
 
-        Vector3[] p = { tgc.tf.position, tgc.posList[0].position, tgc.posList[1].position, tgc.posList[2].position, tgc.posList[3].position, tgc.posList[4].position };
-        Vector3[] f = { tgc.tf.forward,  tgc.posList[0].up,       tgc.posList[1].up,       tgc.posList[2].up,       tgc.posList[3].up,       tgc.posList[4].up };
+        Vector3[] p = { target.tf.position, target.posList[0].position, target.posList[1].position, target.posList[2].position, target.posList[3].position, target.posList[4].position };
+        Vector3[] f = { target.tf.forward,  target.posList[0].up,       target.posList[1].up,       target.posList[2].up,       target.posList[3].up,       target.posList[4].up };
         if (doz[0] != null) doz[0].transform.position = p[1];
         if (doz[1] != null) doz[1].transform.position = p[2];
         yield return null;
 
-        Transform tfo = tgw;           //타겟의 무기 부모 오브젝트
-        if (tfo != null) {             //타겟의 무기와 부모 오브젝트가 존재한다면
-            tfo.transform.parent = null; //부모 오브젝트에서 떼어낸다
-            if (character == UICPManager.Instance.Mychar) tfo.transform.rotation =  Quaternion.identity; //내 캐릭터일 경우 회전 초기화
-            tfo.transform.localPosition = new Vector3(0f, 1f, -2f);
-            if (character == UICPManager.Instance.Mychar) tfo.transform.localEulerAngles = new Vector3(0, 180, -90); 
+        if (weaponHolder != null) {             //타겟의 무기와 부모 오브젝트가 존재한다면
+            weaponHolder.transform.parent = null; //부모 오브젝트에서 떼어낸다
+            if (character == UICPManager.Instance.Mychar) weaponHolder.transform.rotation =  Quaternion.identity; //내 캐릭터일 경우 회전 초기화
+            weaponHolder.transform.localPosition = new Vector3(0f, 1f, -2f);
+            if (character == UICPManager.Instance.Mychar) weaponHolder.transform.localEulerAngles = new Vector3(0, 180, -90); 
         }
         Vector3 b = gameObject.transform.position, fr = gameObject.transform.forward, u = gameObject.transform.up; //내 위치, 정면, 위 방향
         float fx = .84f, fz = 0, fx1 = 0.5f, fz1 = 0;                         //목적지 설정용 변수
-        Vector3 fxz = b + fx * fr + fz * u, fxz1 =  tgc.tf.position + fx1 * (tgc.tf.position - p[1]) + fz1 * tgc.tf.up; //앞 꼭지점, 뒤 꼭지점(타겟위치)
+        Vector3 fxz = b + fx * fr + fz * u, fxz1 =  target.tf.position + fx1 * (target.tf.position - p[1]) + fz1 * target.tf.up; //앞 꼭지점, 뒤 꼭지점(타겟위치)
         
         if (character == UICPManager.Instance.Mychar) {            //사용자가 내 캐릭터라면
             character.sbsList[0].tf.position = me.position;        //저장
@@ -204,7 +203,7 @@ public partial class UIProgressSlider : MonoBehaviour {
             character.cazWhArr[0].up = character.tf.up;
         }
        
-        if (tgc == UICPManager.Instance.Mychar) {                  //대상이 내 캐릭터라면
+        if (target == UICPManager.Instance.Mychar) {                  //대상이 내 캐릭터라면
             p[0] = fxz; p[5] = fxz1;
             p[1] = fxz;p[2] = fxz;
             p[3] = fxz; p[4] = fxz1;
@@ -219,21 +218,21 @@ public partial class UIProgressSlider : MonoBehaviour {
 
         float time = 2f;
         while (time > 0) {
-            tgc.tf.position = Vector3.Lerp(tgc.tf.position, b, 7f * Time.deltaTime);
-            tgc.tf.rotation = Quaternion.Slerp(tgc.tf.rotation, Quaternion.LookRotation(f[0]), 5f * Time.deltaTime);
+            target.tf.position = Vector3.Lerp(target.tf.position, b, 7f * Time.deltaTime);
+            target.tf.rotation = Quaternion.Slerp(target.tf.rotation, Quaternion.LookRotation(f[0]), 5f * Time.deltaTime);
             if (doz[0] != null) { doz[0].transform.position = Vector3.Lerp(doz[0].transform.position, p[0] + .6f * f[0], 2f * Time.deltaTime); doz[0].transform.up = f[0]; }
             if (doz[1] != null) { doz[1].transform.position = Vector3.Lerp(doz[1].transform.position, p[1] + 0.2f * f[1], 10f * Time.deltaTime); doz[1].transform.forward = f[1]; }
 
-            if (tgw != null) {
-                tfo.transform.position = Vector3.Lerp(tfo.transform.position, p[5] + 1.5f * f[5], 5f * Time.deltaTime);
+            if (weaponHolder != null) {
+                weaponHolder.transform.position = Vector3.Lerp(weaponHolder.transform.position, p[5] + 1.5f * f[5], 5f * Time.deltaTime);
             }
             if (doz[2] != null)
-                doz[2].transform.position = Vector3.Lerp(doz[2].transform.position, p[3] + 0.2f * (tgc.tf.position - f[3]), 5f * Time.deltaTime);
+                doz[2].transform.position = Vector3.Lerp(doz[2].transform.position, p[3] + 0.2f * (target.tf.position - f[3]), 5f * Time.deltaTime);
 
             time -= Time.deltaTime;
             yield return null;
         }
-        if (tfo != null) tfo.transform.localPosition = Vector3.zero; //타겟의 원래 소지 무기를 원위치로
+        if (weaponHolder != null) weaponHolder.transform.localPosition = Vector3.zero; //타겟의 원래 소지 무기를 원위치로
         if (character == UICPManager.Instance.Mychar) {
             ParticleManager.instance.destroy(doz[3].name);
             character.sbsList[0].tf.localPosition = MV[0];
@@ -242,13 +241,13 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
     }
     [PunRPC]
-    private void Sendd2_3(int tmvid, string a, float b, float c) {        //RPC 함수 : 지목된 캐릭터의 ViewID, 활성화된 오브젝트 이름, 데미지, 추가 데미지
-        ParticleManager.instance.destroy(a);                              //날아온 이펙트 제거
-        UICharacter target = UIGame.instance.scpl(tmvid);
+    private void Sendd2_3(int viewId, string shotName, float damage, float bonusDamage) {        //RPC 함수 : 지목된 캐릭터의 ViewID, 활성화된 오브젝트 이름, 데미지, 추가 데미지
+        ParticleManager.instance.destroy(shotName);                              //날아온 이펙트 제거
+        UICharacter target = UIGame.instance.scpl(viewId);
         if (target == null) { return; }                                        //친 캐릭터가 없으면 return 한다.
         target.tf.LookAt(new Vector3(character.tf.position.x, target.tf.position.y, character.tf.position.z));        //LookAt으로 상대방 방향을 바라보게 됨
         target.ccManager(5, .7f);                                              //타겟에게 상태이상 적용
-        dox[0] = ParticleManager.instance.create(c == 0f ? "w2/w2_ca" : "w2/w2_ba", 3f);          //착탄 파티클 생성
+        dox[0] = ParticleManager.instance.create(bonusDamage == 0f ? "w2/w2_ca" : "w2/w2_ba", 3f);          //착탄 파티클 생성
         if (dox[0] != null) {
             dox[0].transform.parent = target.posList[1];                         //착탄을 대상의 몸에 붙인다
             dox[0].transform.localPosition = Vector3.zero;                  //로컬 위치를 0으로 조절
@@ -258,7 +257,7 @@ public partial class UIProgressSlider : MonoBehaviour {
             dox[2].transform.parent = target.posList[1];                               //착탄을 대상의 몸에 붙인다
             dox[2].transform.localPosition = Vector3.zero;                        //로컬 위치를 0으로 조절
         }
-        target.htf(character.view.ViewID, curDType.ml, b + c, true);          //스킬 데미지
+        target.htf(character.view.ViewID, curDType.ml, damage + bonusDamage, true);          //스킬 데미지
         bs2_2_hit(target);
         if (character.con) {                                              //소유권을 가진 사람만 수행
             if(dra != null) StopCoroutine(dra);
@@ -266,33 +265,33 @@ public partial class UIProgressSlider : MonoBehaviour {
             StartCoroutine(dra);
         }
     }
-    private IEnumerator bs2_4_check (UICharacter b) {
+    private IEnumerator bs2_4_check (UICharacter target) {
         while(true) {
-            if (b.anim.GetFloat("p1") != 0f) break;
+            if (target.anim.GetFloat("p1") != 0f) break;
             else yield return null;
         }
-        b.ccManager(0, 1f);
-        PhotonView.Get(this).RPC("Sendd2_3_1", RpcTarget.All, b.view.ViewID, b.txchlf - b.hc); //RPC 함수, 타겟에게 이벤트 전달
+        target.ccManager(0, 1f);
+        PhotonView.Get(this).RPC("Sendd2_3_1", RpcTarget.All, target.view.ViewID, target.txchlf - target.hc); //RPC 함수, 타겟에게 이벤트 전달
     }
     [PunRPC]
-    private void Sendd2_3_1(int tmvid, float a) {
-        UICharacter b = UIGame.instance.scpl(tmvid);
-        if (b == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
-        b.ccManager(0, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[3].v[4]));
+    private void Sendd2_3_1(int viewId, float damage) {
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
+        target.ccManager(0, ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[3].v[4]));
         dox[0] = ParticleManager.instance.create("w2/" + "w2_g", 3f);              //이펙트 생성
         if (dox[0] != null) {
-            dox[0].transform.parent = b.posList[1];                               //착탄을 b의 몸에 붙인다
+            dox[0].transform.parent = target.posList[1];                               //착탄을 대상의 몸에 붙인다
             dox[0].transform.localPosition = Vector3.zero;                        //로컬 위치를 0으로 조절
         }
         
         
         dox[2] = SoundManager.instance.create("w2/s2", 2f, 0f);                   //소리
         if (dox[2] != null) {
-            dox[2].transform.parent = b.posList[1];                               //착탄을 b의 몸에 붙인다
+            dox[2].transform.parent = target.posList[1];                               //착탄을 대상의 몸에 붙인다
             dox[2].transform.localPosition = Vector3.zero;                        //로컬 위치를 0으로 조절
             if (dra != null) StopCoroutine(dra);
         }
-        b.htf(character.view.ViewID, curDType.ml, a, true);
+        target.htf(character.view.ViewID, curDType.ml, damage, true);
     }
     private void bs2_4() {
         character.mnf(character.view.ViewID, hlType.sys, -ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[4].rs[ed.instance.di(csklv[4]) - 1]));         //자원 감소
@@ -303,10 +302,10 @@ public partial class UIProgressSlider : MonoBehaviour {
         PhotonView.Get(this).RPC("Sendbs2_4", RpcTarget.All, dpe[1], dpf[0], dpe[0]);
     }
     [PunRPC]
-    private void Sendbs2_4(float t, double ca, float damg) {
+    private void Sendbs2_4(float value, double startTime, float duration) {
         character.anim.SetFloat("p1", character.anim.GetFloat("p1") == 0 ? 0.2f : (character.anim.GetFloat("p1") == 0.1f ? 0.3f : character.anim.GetFloat("p1")));   //애니메이터 
-        character.seav(bfType.bf, "b7", 4, t, ca, ca + damg, 0);          //캐릭터에서 작동할 버프 지정
-        dpa[0] = ParticleManager.instance.create("w2/" + "w2_m", damg);    //해당 지속 시간 동안 이펙트 유지
+        character.seav(bfType.bf, "b7", 4, value, startTime, startTime + duration, 0);          //캐릭터에서 작동할 버프 지정
+        dpa[0] = ParticleManager.instance.create("w2/" + "w2_m", duration);    //해당 지속 시간 동안 이펙트 유지
         if (dpa[0] != null) {
             dpa[0].transform.parent = character.body.transform;     //이펙트를 몸에 붙인다
             dpa[0].transform.localPosition = Vector3.zero;       //로컬 위치를 0으로 조절
@@ -319,7 +318,7 @@ public partial class UIProgressSlider : MonoBehaviour {
 
         if (character.con == true) {                               //소유권을 얻은 사람
             if(drb != null) StopCoroutine(drb);
-            drb = delay_bs2_4(damg);
+            drb = delay_bs2_4(duration);
             StartCoroutine(drb);
         }
         character.dh(2f);                                          //지속시간 갱신
@@ -345,14 +344,14 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
     }
     [PunRPC]
-    private void Sendba3(int tmvid) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
-        UICharacter b = UIGame.instance.scpl(tmvid);
-        if (b == null) { return; }                                      //친 캐릭터가 없으면 return 한다.
-        character.tf.LookAt(b.tf);                                      //LookAt으로 상대방 방향을 바라보게 됨
+    private void Sendba3(int viewId) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null) { return; }                                      //친 캐릭터가 없으면 return 한다.
+        character.tf.LookAt(target.tf);                                      //LookAt으로 상대방 방향을 바라보게 됨
         character.anim.SetInteger("t",0);
         character.anim.SetTrigger("ck");                                //트리거 ck 작동
 
-        StartCoroutine(htd_ba3(b));
+        StartCoroutine(htd_ba3(target));
         if (character.con) {                                            //소유권을 가진 사람만 수행
             character.lockManager(0, .4f);                               //0번 카메라 락 .4초 동안 카메라 기능 잠깐 정지
             character.lockManager(1, 0d);                                //1번 좌표이동 락 초기화
@@ -360,37 +359,36 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
         character.dh(2f);                                               //sub2, sub3 스킬에 대한 캐릭터의 지속시간
     }
-    private IEnumerator htd_ba3(UICharacter tgc) {
-        Transform tgw = tgc.cWeaponList[0].name == "90200000" ? (tgc.cWeaponList[0].gameObject.transform.parent) : (tgc.cWeaponList[1].name == "90100000" ? (tgc.cWeaponList[1].gameObject.transform.parent) : null);  //상대방의 무기 홀더
+    private IEnumerator htd_ba3(UICharacter target) {
+        Transform weaponHolder = target.cWeaponList[0].name == "90200000" ? (target.cWeaponList[0].gameObject.transform.parent) : (target.cWeaponList[1].name == "90100000" ? (target.cWeaponList[1].gameObject.transform.parent) : null);  //상대방의 무기 홀더
         
         yield return null;
-        StartCoroutine(bul_ba3(tgc, tgw));
+        StartCoroutine(bul_ba3(target, weaponHolder));
         yield return null;
         if (character.con) {                                            //소유권을 가진 사람이 대미지 계산
             dom.Clear();
-            dom.Add(tgc);
+            dom.Add(target);
             don[2] = UIGame.instance.curv(character, dom, curDType.ml, curSType.aml, 0f, 1f)[0];
             don[2] += obd();
             if (character.getvInfo(6)[1] > Random.Range(0f, 100f)) don[2] *= 2f;
-            PhotonView.Get(this).RPC("Sendd3_a", RpcTarget.All, tgc.view.ViewID, string.Empty, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0));
+            PhotonView.Get(this).RPC("Sendd3_a", RpcTarget.All, target.view.ViewID, string.Empty, don[2], (byte)(character.plobf1_0 >= UIGame.instance.obInfo[1].dList[0].v[0] ? 1 : 0));
         }
     }
-    private IEnumerator bul_ba3(UICharacter tgc, Transform tgw) {
-        Transform me = character.tf, tg = tgc.tf;
-        Transform tfo = tgw;                                         //타겟의 무기 부모 오브젝트
-        if(tfo!=null) {                                              //타겟의 무기와 부모 오브젝트가 존재한다면
-            tfo.transform.parent = null;                             //부모 오브젝트에서 떼어낸다
-            tfo.transform.localPosition = new Vector3(0f, 2f, 0f);
-            tfo.transform.localEulerAngles = new Vector3(0, 0, -90);
+    private IEnumerator bul_ba3(UICharacter target, Transform weaponHolder) {
+        Transform me = character.tf, tg = target.tf;
+        if(weaponHolder!=null) {                                              //타겟의 무기와 부모 오브젝트가 존재한다면
+            weaponHolder.transform.parent = null;                             //부모 오브젝트에서 떼어낸다
+            weaponHolder.transform.localPosition = new Vector3(0f, 2f, 0f);
+            weaponHolder.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
         Vector3 b = gameObject.transform.position, fr = gameObject.transform.forward, u = gameObject.transform.up; //내 위치, 정면, 위 방향
         float fx = .84f, fz = 0, fx1 = 0.5f, fz1 = 0;                         //목적지 설정용 변수
-        Vector3 fxz = b + fx * fr + fz * u, fxz1 =  tgc.tf.position + fx1 * (tgc.tf.position - me.position) + fz1 * tgc.tf.up; //앞 꼭지점, 뒤 꼭지점(타겟위치)
+        Vector3 fxz = b + fx * fr + fz * u, fxz1 =  target.tf.position + fx1 * (target.tf.position - me.position) + fz1 * target.tf.up; //앞 꼭지점, 뒤 꼭지점(타겟위치)
         
-        Vector3[] p = { tgc.tf.position, tgc.posList[0].position, tgc.posList[1].position, tgc.posList[2].position, tgc.posList[3].position, tgc.posList[4].position };
-        Vector3[] f = { tgc.tf.forward,  tgc.posList[0].up,       tgc.posList[1].up,       tgc.posList[2].up,       tgc.posList[3].up,       tgc.posList[4].up };
+        Vector3[] p = { target.tf.position, target.posList[0].position, target.posList[1].position, target.posList[2].position, target.posList[3].position, target.posList[4].position };
+        Vector3[] f = { target.tf.forward,  target.posList[0].up,       target.posList[1].up,       target.posList[2].up,       target.posList[3].up,       target.posList[4].up };
         
-        if (tgc == UICPManager.Instance.Mychar) {                  //대상이 내 캐릭터라면
+        if (target == UICPManager.Instance.Mychar) {                  //대상이 내 캐릭터라면
             p[0] = fxz; p[5] = fxz1;
             p[1] = fxz;p[2] = fxz;
             p[3] = fxz; p[4] = fxz1;
@@ -405,18 +403,18 @@ public partial class UIProgressSlider : MonoBehaviour {
 
         float time = 1f;
         while (time > 0) {
-            if (tfo != null) {
-                tfo.transform.position = Vector3.Lerp(tfo.transform.position, p[5] + 1f * f[5], 10f * Time.deltaTime);
+            if (weaponHolder != null) {
+                weaponHolder.transform.position = Vector3.Lerp(weaponHolder.transform.position, p[5] + 1f * f[5], 10f * Time.deltaTime);
             }
             time -= Time.deltaTime;
             yield return null;
         }
-        if (tfo != null) tfo.transform.localPosition = new Vector3(0f, 0f, 0f); //타겟의 원래 소지 무기를 원위치로
+        if (weaponHolder != null) weaponHolder.transform.localPosition = new Vector3(0f, 0f, 0f); //타겟의 원래 소지 무기를 원위치로
     }
     [PunRPC]
-    private void Sendd3_a(int tmvid, string a, float b, byte ch) {        //RPC 함수 : 지목된 캐릭터의 ViewID, 활성화된 오브젝트 이름, 데미지, 상태이상 여부
-        ParticleManager.instance.destroy(a);                              //날아온 이펙트 제거
-        UICharacter target = UIGame.instance.scpl(tmvid);
+    private void Sendd3_a(int viewId, string shotName, float damage, byte hitMode) {        //RPC 함수 : 지목된 캐릭터의 ViewID, 활성화된 오브젝트 이름, 데미지, 상태이상 여부
+        ParticleManager.instance.destroy(shotName);                              //날아온 이펙트 제거
+        UICharacter target = UIGame.instance.scpl(viewId);
         if (target == null) { return; }                                        //친 캐릭터가 없으면 return 한다.
         
         dox[0] = ParticleManager.instance.create("w3/w3_a", 3f);          //착탄 파티클 생성
@@ -431,9 +429,9 @@ public partial class UIProgressSlider : MonoBehaviour {
             dox[2].transform.localPosition = Vector3.zero;                        //로컬 위치를 0으로 조절
         }
 
-        character.plobf1_0 = (character.plobf[1] == 0 && ch == 0) ? (character.plobf1_0 + 1f) : 0f; //연속 타격 횟수
-        target.htf(character.view.ViewID, curDType.ml, b, true);      //스킬 데미지  
-        if (ch == 1) { target.ccManager(0, UIGame.instance.obInfo[1].dList[0].v[1]); }
+        character.plobf1_0 = (character.plobf[1] == 0 && hitMode == 0) ? (character.plobf1_0 + 1f) : 0f; //연속 타격 횟수
+        target.htf(character.view.ViewID, curDType.ml, damage, true);      //스킬 데미지  
+        if (hitMode == 1) { target.ccManager(0, UIGame.instance.obInfo[1].dList[0].v[1]); }
     }
     #endregion
     #region cskList3
@@ -458,10 +456,10 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
     }
     [PunRPC]
-    private void Sendbs3_1(int tmvid, float dg0, float ch) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
-        UICharacter b = UIGame.instance.scpl(tmvid);
-        if (b == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
-        character.tf.LookAt(new Vector3(b.tf.position.x, character.tf.position.y, b.tf.position.z));            //LookAt으로 상대방 방향을 바라보게 됨
+    private void Sendbs3_1(int viewId, float damage, float ccValue) {                                   //RPC 함수 : 지목, 지목된 사람의 ViewID를 받음
+        UICharacter target = UIGame.instance.scpl(viewId);
+        if (target == null) { return; }                                                //친 캐릭터가 없으면 return 한다.
+        character.tf.LookAt(new Vector3(target.tf.position.x, character.tf.position.y, target.tf.position.z));            //LookAt으로 상대방 방향을 바라보게 됨
         character.anim.Play("t1");                                //애니메이션 "t1" 작동
         if (character.con) {                                                    //소유권을 가진 사람만 수행
             character.lockManager(0, .35f);                                      //0번 카메라 락 .35초 동안 카메라 기능 잠깐 정지
@@ -470,35 +468,35 @@ public partial class UIProgressSlider : MonoBehaviour {
         }
         doz[0] = ParticleManager.instance.create("w3/w3_m_i1", 1f);         //이펙트 1 생성
         if (doz[0] != null) {
-            doz[0].transform.position = b.posList[1].position;                  //b의 가슴 위치에 생성
+            doz[0].transform.position = target.posList[1].position;                  //대상의 가슴 위치에 생성
             doz[0].GetComponent<ThrowSimulator>().Shoot(character.posList[1].position, 9.8f, 2f);//이펙트 1을 내 가슴으로 던진다
         }
         doz[0] = ParticleManager.instance.create("w3/w3_m_i2", 1f);       //이펙트 2 생성
         if (doz[0] != null) {
-            doz[0].transform.position = b.posList[1].position;                  //b의 가슴 위치에 생성
+            doz[0].transform.position = target.posList[1].position;                  //대상의 가슴 위치에 생성
         }
         doz[1] = SoundManager.instance.create("w3/s3_m", 2f, 0f);               //소리 생성
         if (doz[1] != null) {
-            doz[1].transform.position = b.tf.position;                          //소리의 위치
+            doz[1].transform.position = target.tf.position;                          //소리의 위치
         }
-        StartCoroutine(htd_bs3_1(b, dg0, ch));
+        StartCoroutine(htd_bs3_1(target, damage, ccValue));
         character.dh(2f);                                         //sub2, sub3 스킬에 대한 캐릭터의 지속시간
     }
-    private IEnumerator htd_bs3_1(UICharacter b, float dg0, float ch) {
+    private IEnumerator htd_bs3_1(UICharacter target, float damage, float ccValue) {
         yield return new WaitForSeconds(.75f);
         ParticleManager.instance.destroy(doz[0].name);
-        b.plus_value(character.view.ViewID, curDType.ml, dg0, true);      //스킬 데미지
+        target.plus_value(character.view.ViewID, curDType.ml, damage, true);      //스킬 데미지
         character.chDrifg = false;
         character.xx[0] = character.xx[1] = 0;
-        character.mnf(character.view.ViewID, hlType.hl, -dg0);
+        character.mnf(character.view.ViewID, hlType.hl, -damage);
         doz[0] = ParticleManager.instance.create("w3/" + "w3_m_", 5f);             //이펙트 생성
         if (doz[0] != null) {
             doz[0].transform.parent = character.body.transform;     //이펙트를 몸에 붙인다
             doz[0].transform.localPosition = Vector3.zero;       //로컬 위치를 0으로 조절
         }
         
-        if (b.con == true) {
-            PhotonView.Get(this).RPC("Sendbs3_1_A", RpcTarget.All, b.view.ViewID, ch);
+        if (target.con == true) {
+            PhotonView.Get(this).RPC("Sendbs3_1_A", RpcTarget.All, target.view.ViewID, ccValue);
         }
     }
     #endregion
