@@ -199,7 +199,7 @@ public partial class UIProgressSlider : MonoBehaviour
             }
 
 
-        if ((int)cpuid == 0)
+        if (cpuid == global::cpuid.cp0)
         {
             bs0_0();
         }
@@ -301,7 +301,7 @@ public partial class UIProgressSlider : MonoBehaviour
         if (!bec())
             return;
 
-        if ((int)cpuid == 0)
+        if (cpuid == global::cpuid.cp0)
             ba0();
         else if (cpuid == global::cpuid.cp1)
             ba1();
@@ -321,7 +321,7 @@ public partial class UIProgressSlider : MonoBehaviour
             return;
         }
 
-        if ((int)cpuid == 0)
+        if (cpuid == global::cpuid.cp0)
         {
             if (btn == 1)
                 bs0_1();
@@ -429,10 +429,10 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [Photon.Pun.PunRPC]
-    void Sendsp_1(float a, float time0, double time1, double time2)
+    void Sendsp_1(float hlValue, float buffValue, double startTime, double duration)
     {
-        character.hlf(character.view.ViewID, hlType.sk, a);
-        character.seav(bfType.bf, GooglePlayGames.Native.Android.na.LeaderboardManager_FetchStcorePageResponse_GextStatus("", 6587), 17, time0, time1, time1 + time2, 1);
+        character.hlf(character.view.ViewID, hlType.sk, hlValue);
+        character.seav(bfType.bf, GooglePlayGames.Native.Android.na.LeaderboardManager_FetchStcorePageResponse_GextStatus("", 6587), 17, buffValue, startTime, startTime + duration, 1);
 
         bgp[0] = ParticleManager.instance.create(UI2DSprite.CreryateVirtualAxes("", 51093) + UnityEngine.Random.Range(0, 999999), 2);
         if (bgp[0] != null)
@@ -459,18 +459,18 @@ public partial class UIProgressSlider : MonoBehaviour
     }
 
     [Photon.Pun.PunRPC]
-    void Sendsp_2(float a, double time1, double time2)
+    void Sendsp_2(float buffValue, double startTime, double duration)
     {
-        character.seav(bfType.bf, GooglePlayGames.Native.Android.na.LeaderboardManager_FetchStcorePageResponse_GextStatus("", 6372), 17, a, time1, time1 + time2, 1);
+        character.seav(bfType.bf, GooglePlayGames.Native.Android.na.LeaderboardManager_FetchStcorePageResponse_GextStatus("", 6372), 17, buffValue, startTime, startTime + duration, 1);
 
-        bgp[0] = ParticleManager.instance.create(UI2DSprite.CreryateVirtualAxes("", 46343) + UnityEngine.Random.Range(0, 999999), System.Convert.ToSingle(time2));
+        bgp[0] = ParticleManager.instance.create(UI2DSprite.CreryateVirtualAxes("", 46343) + UnityEngine.Random.Range(0, 999999), System.Convert.ToSingle(duration));
         if (bgp[0] != null)
         {
             bgp[0].transform.parent = character.body.transform;
             bgp[0].transform.localPosition = Vector3.zero;
         }
 
-        bgp[1] = SoundManager.instance.create(GooglePlayGames.OurUtGetStathicFlonatField.wp.AchievemenqtMangager_FetchResponse_Dispose("", 25377) + UnityEngine.Random.Range(0, 999999), System.Convert.ToSingle(time2), 0);
+        bgp[1] = SoundManager.instance.create(GooglePlayGames.OurUtGetStathicFlonatField.wp.AchievemenqtMangager_FetchResponse_Dispose("", 25377) + UnityEngine.Random.Range(0, 999999), System.Convert.ToSingle(duration), 0);
         if (bgp[1] != null)
         {
             bgp[1].transform.parent = character.body.transform;
