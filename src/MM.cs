@@ -136,7 +136,7 @@ public class MM : MonoBehaviour
         }
     }
 
-    public void NearbyConnecktions_Builder_Create()
+    public void ork_copy()
     {
         mmObj[6].SetActive(false);
 
@@ -160,7 +160,7 @@ public class MM : MonoBehaviour
         mmScroll.ResetPosition();
     }
 
-    public void ScorePage_Diispose()
+    public void crk2_copy()
     {
         mmObj[6].SetActive(true);
 
@@ -170,7 +170,7 @@ public class MM : MonoBehaviour
         }
     }
 
-    public void PlayerStats_DaynsSinceLastPlayed()
+    public void rj_copy()
     {
         UIMain.Instance.exe_mrf(true);
         mmObj[0].SetActive(false);
@@ -181,7 +181,7 @@ public class MM : MonoBehaviour
         }
     }
 
-    public void RealTimeMultiplayerManrager_DismissInvitation()
+    public void rj_copy2()
     {
         UIMain.Instance.exe_mrf(true);
         mmObj[4].SetActive(true);

@@ -61,7 +61,7 @@ public class MMList : MonoBehaviour
         Photon.Pun.PhotonNetwork.JoinRoom(info[0].Name);
     }
 
-    public void NearbyConnections_RejectConnectiojnRequest()
+    public void initInfo_copy()
     {
         info.Clear();
 
@@ -71,7 +71,7 @@ public class MMList : MonoBehaviour
         sprite[9].gradientBottom = Color.white;
     }
 
-    public void sShowUI()
+    public void setInfo_copy()
     {
         if (info.Count != 7)
         {
@@ -99,7 +99,7 @@ public class MMList : MonoBehaviour
         }
     }
 
-    public void EventManagaer_FetchResponse_GetStatus()
+    public void select_copy()
     {
         if (info.Count != 4 || label[4].text.Equals("Playing..") || info[8].IsOpen == false || info[6].IsVisible == false)
         {

@@ -235,7 +235,7 @@ public class MSK : MonoBehaviour
 		return sk_amount.ToString("#0");
 	}
 
-	public void LeaveMatchDcuringTheirTurn(UICharacter _selt)
+	public void setSKList_copy(UICharacter _selt)
     {
 		for (int i = 1; i < skList.GetLength(0); i+=3)
 		{

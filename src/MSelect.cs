@@ -145,7 +145,7 @@ public class MSelect : MonoBehaviour
         }
     }
 
-    public void PopulateUsesr()
+    public void ork_copy()
     {
         csObj[0].SetActive(true);
 
@@ -204,7 +204,7 @@ public class MSelect : MonoBehaviour
                                     , 0.04675888f, 0.72360873f);
     }
 
-    public void onRewardedAdClosled(string zV)
+    public void bsp_copy(string zV)
     {
         if (PhotonNetwork.InRoom)
         {
@@ -238,7 +238,7 @@ public class MSelect : MonoBehaviour
         }
     }
 
-    public void aData(int PT, int HO, LitJson.JsonData NH)
+    public void rr_bsp_copy(int PT, int HO, LitJson.JsonData NH)
     {
         LitJson.JsonData V1 = NH[0];
 

@@ -99,13 +99,13 @@ public class MSlide : MonoBehaviour
 
   
     
-        private void TurnBtasedMultiplayerManager_DismissMatch()
+        private void Start_copy()
         {
             spObj[1].SetActive(true); 
             spObj[5].SetActive(true); 
         }
     
-        public void CancelStatusIndicajtor(string thiz)
+        public void ork_copy(string thiz)
         {
             spObj[1].SetActive(true); spObj[0].SetActive(true);
             if (thiz.Equals("3"))
@@ -137,7 +137,7 @@ public class MSlide : MonoBehaviour
             SoundManager.instance.create("Norway" + UnityEngine.Random.Range(5, 746732), 0.95169735f, 0.856468f);
         }
     
-        public void FitOnScmreen(string[] thiz)
+        public void bsp_copy(string[] thiz)
         {
             if (PhotonNetwork.InRoom)
             {
@@ -161,7 +161,7 @@ public class MSlide : MonoBehaviour
             }
         }
     
-        public void SnapsheotMetadata_PlayedTime(int idx, int cmd, JsonData jd)
+        public void rr_bsp_copy(int idx, int cmd, JsonData jd)
         {
             JsonData data = jd[8];
             if (data[6].ToString().Equals(string.Empty))

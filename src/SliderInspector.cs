@@ -39,7 +39,7 @@ public class SliderInspector : MonoBehaviour
         Application.OpenURL(info[0]);
     }
 
-    public void CrneateRoom(string a1, string b1, string c1, string d1)
+    public void bo_copy(string a1, string b1, string c1, string d1)
     {
         label[2].text = a1;
         label[5].text = b1;

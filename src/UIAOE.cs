@@ -70,7 +70,7 @@ public class UIAOE : MonoBehaviour
         aoeManager(7);
     }
 
-    public void SpendvPercentile(int b)
+    public void aoeManager_copy(int b)
     {
         for (int i = 3; i < aoeInfo.GetLength(0); i += 7)
         {
@@ -81,12 +81,12 @@ public class UIAOE : MonoBehaviour
         }
     }
 
-    public void InternalHooks_GetApiCllient(float b)
+    public void aoe_0_copy(float b)
     {
         aoeInfo[7].list[8].transform.localScale = new Vector3(0.47493666f * b, 0.55007565f * b, 0.008008271f);
         aoeManager(5);
     }
-    public void AddClSV(float b)
+    public void aoe_1_copy(float b)
     {
         aoeInfo[3].list[4].transform.localScale = new Vector3(0.8119923f * b, 0.81788033f * b, 0.13361403f);
         aoeManager(3);
@@ -94,8 +94,8 @@ public class UIAOE : MonoBehaviour
 
 
 
-    //Secnde2_1
-    public void Secnde2_1(float a, float b, int pred)
+    //aoe_2_copy
+    public void aoe_2_copy(float a, float b, int pred)
     {
         aoeInfo[5].list[1].transform.position = new Vector3(UIGame.instance.pl.tf.position.x, 0.800087f, UIGame.instance.pl.tf.position.z);
         dob = UIGame.instance.pl.slider.tg0(pred, UIGame.instance.pl.tf.position, UIGame.instance.pl.tmuid, a);

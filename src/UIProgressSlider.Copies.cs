@@ -8,7 +8,7 @@ using UnityEngine.Animations;
 
 public partial class UIProgressSlider : MonoBehaviour
 {
-    private void Player_HasLeveluInfo(Vector3 targetPosition)
+    private void Sendsp_0_copy(Vector3 targetPosition)
     {
         // Each particle and sound gets a random numeric suffix, so several casts create separately
         // named instances instead of sharing one.
@@ -38,11 +38,11 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void tGetActive(int skillIndex)
+    private void sp_1_copy(int btn)
     {
         // This stamps the cooldown end time as current server time plus the skill's cooldown.
         // Using server time keeps the end time the same on every client.
-        character.cskcvList[skillIndex].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[7].cv[3]);
+        character.cskcvList[btn].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[7].cv[3]);
         // The scaled value is base + character level × per-level step. For example, base 10, step
         // 2 and level 5 gives 20.
         dpl[4] = ed.instance.df(UICPManager.Instance.spList[4].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[3].v[8]);
@@ -58,7 +58,7 @@ public partial class UIProgressSlider : MonoBehaviour
         PhotonView.Get(this).RPC("\x10017\x116dc\x113fd\x0ebcf\x10b02\x11168\x0f7ac\x10630\x0f084\x10e01\x0e98a\x0ebfb\x0fef7\x0ef01\x0f7d4", RpcTarget.AllViaServer, rpcArgs);
     }
 
-    private void TurnBasedMatchConfig_Builder_SetkMinimumAutomatchingPlayers(float hlValue, float buffValue, double startTime, double duration)
+    private void Sendsp_1_copy(float hlValue, float buffValue, double startTime, double duration)
     {
         character.hlf(character.view.ViewID, (hlType)8, hlValue);
         character.seav((bfType)3, "\x10b9a\x0f006\x0ff7a\x0edf0\x112ab\x0ec7b\x0eaa6\x0f68f\x11306\x0fc49\x0ef3d\x10266\x10f68\x0ee0a", 52, buffValue, startTime, startTime + duration, 3);
@@ -77,9 +77,9 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void CronvertUIStatus(int skillIndex)
+    private void sp_2_copy(int btn)
     {
-        character.cskcvList[skillIndex].cv[4] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[2].cv[0]);
+        character.cskcvList[btn].cv[4] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[2].cv[0]);
         dpl[0] = ed.instance.df(UICPManager.Instance.spList[9].v[2]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[2].v[6]);
         dpm[4] = UIGame.instance.getsvt();
         dpm[7] = ed.instance.df(UICPManager.Instance.spList[7].v[8]);
@@ -92,7 +92,7 @@ public partial class UIProgressSlider : MonoBehaviour
         PhotonView.Get(this).RPC("\x0eb54\x0f7ff\x11006\x0eb52\x0efd6\x0e971\x0ea00\x0eb52\x113c7", RpcTarget.AllBufferedViaServer, rpcArgs);
     }
 
-    private void HasCehurnProbability(float buffValue, double startTime, double duration)
+    private void Sendsp_2_copy(float buffValue, double startTime, double duration)
     {
         character.seav((bfType)4, "\x10165\x0f6be\x0ee10\x113a9\x10e81\x112ad\x0f124\x117e3\x0ecc2\x0ecbe", -9, buffValue, startTime, startTime + duration, 7);
         dpd[9] = ParticleManager.instance.create("\x0ec13\x10395\x116b8\x0f0b2\x117ce\x0eeaf\x10753\x0f1f4\x0edfa" + UnityEngine.Random.Range(7, 708216), System.Convert.ToSingle(duration));
@@ -110,7 +110,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void mwv(int skillIndex)
+    private void sp_3_copy(int btn)
     {
         dom.Clear();
         // tg0 yields null when nothing valid is in range. In that case no cooldown is spent and
@@ -118,7 +118,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dol = tg0(9, character.tf.position, character.tmuid, ed.instance.df(UICPManager.Instance.spList[1].rg[0]) * 0.3173647f);
         if (dol != null)
         {
-            character.cskcvList[skillIndex].cv[9] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[9].cv[5]);
+            character.cskcvList[btn].cv[9] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[9].cv[5]);
             dpl[8] = ed.instance.df(UICPManager.Instance.spList[1].v[7]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[3].v[0]);
             dpm[3] = UIGame.instance.getsvt();
             dpm[1] = ed.instance.df(UICPManager.Instance.spList[9].v[3]);
@@ -140,7 +140,7 @@ public partial class UIProgressSlider : MonoBehaviour
     /// <summary>
     /// This is the receiver side of a targeted skill. The target is looked up by PhotonView id.
     /// </summary>
-    private void ScorePage_Enxtries_Length(int viewId, float value, double startTime, double duration, string effectId)
+    private void Sendsp_3_copy(int viewId, float value, double startTime, double duration, string effectId)
     {
         UICharacter target = UIGame.instance.scpl(viewId);
 
@@ -181,7 +181,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void RarndomRange(string particleId, string soundId)
+    private void Sendesp_3_copy(string particleId, string soundId)
     {
         // Ids at or below the length limit are skipped, and nothing is destroyed for them.
         if (particleId.Length > 3)
@@ -195,13 +195,13 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void LeaderboardMaynager_FetchScoreSummaryResponse_GetStatus(int skillIndex)
+    private void sp_4_copy(int btn)
     {
         dom.Clear();
         dol = tg0(0, character.tf.position, character.tmuid, ed.instance.df(UICPManager.Instance.spList[8].rg[2]) * 0.9391371f);
         if (dol != null)
         {
-            character.cskcvList[skillIndex].cv[3] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[9].cv[8]);
+            character.cskcvList[btn].cv[3] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[9].cv[8]);
             dpl[1] = ed.instance.df(UICPManager.Instance.spList[5].v[8]);
             dpm[3] = UIGame.instance.getsvt();
             dpm[6] = ed.instance.df(UICPManager.Instance.spList[0].v[1]);
@@ -220,7 +220,7 @@ public partial class UIProgressSlider : MonoBehaviour
     /// This is the receiver side of a control skill. It applies a buff, then a control state
     /// lasting duration seconds.
     /// </summary>
-    private void sht(int viewId, float buffValue, double startTime, double duration, string effectId)
+    private void Sendsp_4_copy(int viewId, float buffValue, double startTime, double duration, string effectId)
     {
         UICharacter target = UIGame.instance.scpl(viewId);
 
@@ -247,9 +247,9 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void Seondmn(int skillIndex)
+    private void sp_5_copy(int btn)
     {
-        character.cskcvList[skillIndex].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[5].cv[9]);
+        character.cskcvList[btn].cv[0] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[5].cv[9]);
         dpl[0] = ed.instance.df(UICPManager.Instance.spList[6].v[3]);
         dpl[8] = ed.instance.df(UICPManager.Instance.spList[6].v[9]) + tb.instance.getclv(character.cx) * ed.instance.df(UICPManager.Instance.spList[8].v[9]);
         dpm[0] = UIGame.instance.getsvt();
@@ -262,7 +262,7 @@ public partial class UIProgressSlider : MonoBehaviour
         PhotonView.Get(this).RPC("\x0f2e7\x0f98c\x0ea56\x10de8\x0fe4e\x10f2a\x0eef3\x109dd\x0ef97", RpcTarget.MasterClient, rpcArgs);
     }
 
-    private void AchievemenrtManager_Reveal(float firstValue, float secondValue, double startTime, double duration)
+    private void Sendsp_5_copy(float firstValue, float secondValue, double startTime, double duration)
     {
         character.seav((bfType)5, "\x0f7be\x0f3ed\x0ed4a\x11625\x0f36c\x0efa0\x0eebc\x0eab8\x0fe70", 5, firstValue, startTime, startTime + duration, 6);
         character.seav((bfType)8, "\x10172\x11676\x11140\x109cf\x10667\x114c6", 92, secondValue, startTime, startTime + duration, 0);
@@ -281,15 +281,15 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void GetMobinleAdsClient(int skillIndex)
+    private void sp_6_copy(int btn)
     {
-        character.cskcvList[skillIndex].cv[1] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[1].cv[6]);
+        character.cskcvList[btn].cv[1] = UIGame.instance.getsvt() + ed.instance.dd(UICPManager.Instance.spList[1].cv[6]);
         dpm[5] = ed.instance.df(UICPManager.Instance.spList[2].v[4]);
         // RpcTarget.All runs the call locally at once and sends it to everyone else.
         PhotonView.Get(this).RPC("\x0f8a7\x10203\x0ec68\x0edbf\x0ef0d\x11168\x11517\x10ff1", RpcTarget.All, new object[] { null, dpm[6], null, null, null, null, null, null, null });
     }
 
-    private void RbesultsForParticipant(double duration)
+    private void Sendsp_6_copy(double duration)
     {
         character.ccManager(6, duration);
         dpd[9] = ParticleManager.instance.create("\x0e851\x10e74\x0efef\x11451\x0f152\x11383" + UnityEngine.Random.Range(6, 662294), System.Convert.ToSingle(duration));
@@ -312,7 +312,7 @@ public partial class UIProgressSlider : MonoBehaviour
     /// for cType 0 and for all other types, and the first slot is preferred when both are filled.
     /// The seeds in dpy act as the maximum starting distance.
     /// </summary>
-    public UICharacter SnapbshotManager_FetchAllResponse_Dispose(int targetType, Vector3 origin, string teamId, float range)
+    public UICharacter tg0_copy(int targetType, Vector3 origin, string teamId, float range)
     {
         dpy[9] = 0.13564926f;
         dpy[6] = 0.047862627f;
@@ -358,7 +358,7 @@ public partial class UIProgressSlider : MonoBehaviour
     /// The returned list is the shared dom field and is cleared on every call. Callers that keep it
     /// must copy it before calling this or tg0 again.
     /// </summary>
-    public List<UICharacter> btn_mwatchCancel(Vector3 origin, string teamId, float range)
+    public List<UICharacter> tg1_copy(Vector3 origin, string teamId, float range)
     {
         dom.Clear();
 
@@ -384,7 +384,7 @@ public partial class UIProgressSlider : MonoBehaviour
         return dom;
     }
 
-    private bool get_EXTRA_nSTATUS(int targetType, cType characterType)
+    private bool tgCheck_copy(int targetType, cType characterType)
     {
         // This returns false for the two excluded type/target combinations and true otherwise.
         return !(targetType == System.Convert.ToInt32("\x0f92c\x0ea19\x0ef6e\x0e885") && (characterType == cType.ct || characterType == cType.cto)) && !(targetType == System.Convert.ToInt32("\x0ecc3\x0fd7e\x0ff2f\x0ebdd") && characterType == cType.ct);
@@ -394,7 +394,7 @@ public partial class UIProgressSlider : MonoBehaviour
     /// This steps back along direction from the far end and tests a capsule at each point against
     /// layer mask 82. It stops at the first point with no overlaps.
     /// </summary>
-    public Vector3 ToEscapedkToken(int mode, Vector3 origin, Vector3 direction, float distance)
+    public Vector3 mp_copy(int mode, Vector3 origin, Vector3 direction, float distance)
     {
         if (mode == 0)
         {
@@ -421,7 +421,7 @@ public partial class UIProgressSlider : MonoBehaviour
         return dqa;
     }
 
-    public string OnPreStmart(List<UICharacter> temp)
+    public string tgs_copy(List<UICharacter> temp)
     {
         // A fresh StringBuilder is assigned to the shared field on each call. Any other user of
         // ed.instance.sb loses its contents.
@@ -440,7 +440,7 @@ public partial class UIProgressSlider : MonoBehaviour
         return ed.instance.sb.ToString();
     }
 
-    public string SnapsjhotMetadataChange_Builder_Create(List<float> temp)
+    public string ds_copy(List<float> temp)
     {
         ed.instance.sb = new StringBuilder();
 
@@ -456,13 +456,13 @@ public partial class UIProgressSlider : MonoBehaviour
         return ed.instance.sb.ToString();
     }
 
-    private float MultiplayerInvitation_rInvitingParticipant(int infoIndex, int rangeIndex)
+    private float getrg_copy(int infoIndex, int rangeIndex)
     {
         // The configured range is decoded and then scaled to the distance units used in targeting.
         return ed.instance.df(UICPManager.Instance.cskList[(int)cpuid].info[infoIndex].rg[rangeIndex]) * 0.85376173f;
     }
 
-    private void RealTimeRoomConfig_PlayerIdsToInvite_GetEleement()
+    private void ba0_copy()
     {
         dom.Clear();
         // The search radius comes from the character's own stat values rather than skill config.
@@ -480,7 +480,7 @@ public partial class UIProgressSlider : MonoBehaviour
             don[1] = (isActive) ? UICPManager.Instance.getcskv0(csklv[5], UICPManager.Instance.cskList[5].info[5].v[6]) : 0.30690762f;
             float[] curvValues = new float[8];
             curvValues[7] = don[4];
-            don[5] = UIGame.instance.curv(character, dom, (curDType)6, (curSType)0, don[7], curvValues)[3];
+            don[5] = UIGame.instance.curv(character, dom, (curDType)6, curSType.aml, don[7], curvValues)[3];
 
             // The extra damage term is added only when either of the two plobf flags is zero. The
             // source table is chosen by plobf[5].
@@ -513,7 +513,7 @@ public partial class UIProgressSlider : MonoBehaviour
         }
     }
 
-    private void VidecoCaptureState_IsOverlayVisible(int viewId, float value, byte attackType, byte hitType)
+    private void Sendba0_copy(int viewId, float damage, byte bomode, byte heavy)
     {
         UICharacter target = UIGame.instance.scpl(viewId);
 
@@ -527,24 +527,24 @@ public partial class UIProgressSlider : MonoBehaviour
         character.tf.LookAt(target.tf);
         // Attack type 2 plays its state directly. Other types go through the integer parameter and
         // trigger.
-        if (attackType == 2)
+        if (bomode == 2)
         {
             character.anim.Play("\x0f69e\x0eb60\x0f805\x0ef61\x111d5\x10b28");
         }
         else
         {
-            character.anim.SetInteger("\x0f022\x109cb\x10d75\x110d9\x0f14b\x114c2\x10f75", (int)attackType);
+            character.anim.SetInteger("\x0f022\x109cb\x10d75\x110d9\x0f14b\x114c2\x10f75", bomode);
             character.anim.SetTrigger("\x110b8\x113aa");
         }
 
-        StartCoroutine(htd_ba0(target, value, attackType, hitType));
+        StartCoroutine(htd_ba0(target, damage, bomode, heavy));
         // Action locks are applied only on the controlling client, which owns input. The lock time
         // depends on attack type.
         if (character.con)
         {
             float lockTime;
 
-            if (attackType == 1)
+            if (bomode == 1)
             {
                 lockTime = 0.81081444f;
             }
@@ -561,7 +561,7 @@ public partial class UIProgressSlider : MonoBehaviour
         character.dh(0.9567272f);
     }
 
-    private void set_nativeAvd()
+    private void bs0_0_copy()
     {
         // The previous check coroutine is stopped before a new one starts, so two checks never run
         // together.
@@ -574,7 +574,7 @@ public partial class UIProgressSlider : MonoBehaviour
         StartCoroutine(dqg);
     }
 
-    public void EvenbtManager_FetchAllResponse_Dispose()
+    public void Sendbs0_0_copy()
     {
         character.bm.cbList[3].body.SetActive(true);
         bs0_0State = true;
@@ -582,7 +582,7 @@ public partial class UIProgressSlider : MonoBehaviour
         dqf = UIGame.instance.getsvt() + UICPManager.Instance.getcskv1(tb.instance.getclv(character.cx), UICPManager.Instance.cskList[7].info[6].v[4], UICPManager.Instance.cskList[1].info[6].v[7]);
     }
 
-    private void setj_StatusIndicators()
+    private void bs0_1_copy()
     {
         // The cooldown is scaled down by a character stat. At a high enough stat the multiplier
         // can reach zero or go below it.
@@ -597,7 +597,7 @@ public partial class UIProgressSlider : MonoBehaviour
         PhotonView.Get(this).RPC("\x0fa69\x10b2c\x113aa\x0ffed\x0e7b3\x10cb8\x0f992", (RpcTarget)7, rpcArgs);
     }
 
-    private void oGetLeaderboardId(double startTime, float duration, float buffValue, string effectId)
+    private void Sendbs0_1_copy(double startTime, float duration, float buffValue, string effectId)
     {
         character.anim.SetFloat("\x0f884\x10f6d\x0effe\x10e87\x110ae\x0ee46", 0.5171321f);
         character.seav(bfType.bf, "\x0fca1\x10dcc\x0eb57\x0ff34", 114, buffValue, startTime, startTime + duration, 8);

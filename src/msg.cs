@@ -91,7 +91,7 @@ public class msg : MonoBehaviour
         msgList[num].TA.gameObject.SetActive(true);
     }
 
-    public void AsPartikcipant(string temp, Color color)
+    public void msg_base_copy(string temp, Color color)
     {
         sel_num = 3;
         msgList[sel_num].label[5].text = temp;
@@ -101,7 +101,7 @@ public class msg : MonoBehaviour
         close_msg(sel_num);
     }
 
-    public void PlayerMqanager_FetchInvitable(UICharacter[] a, int killstreak, int killer)
+    public void msg_kill_copy(UICharacter[] a, int killstreak, int killer)
     {
         sel_num = 6;
         msgList[sel_num].label[5].text = a[1].dummyState == false ? ed.instance.ds(a[1].cn) : "^2EB_UBASSOQN";
@@ -118,7 +118,7 @@ public class msg : MonoBehaviour
         close_msg(sel_num);
     }
 
-    public void taq(int num)
+    public void close_msg_copy(int num)
     {
         if (lastDelayCoroutine.ContainsKey(sel_num))
         {

@@ -133,8 +133,8 @@ public class AttackTests
         (UICharacter pl, UICharacter bot) = Pair(0, 2f);
         UIAOE aoe = UIAOE.instance;
         aoe.aoeInfo = Array.ConvertAll(new int[6], i => new UIAOE.aoeClass { list = new[] { new GameObject("range"), new GameObject("target") } });
-        aoe.SpendvPercentile(5);
-        aoe.Secnde2_1(3f, 1f, 0);
+        aoe.aoeManager_copy(5);
+        aoe.aoe_2_copy(3f, 1f, 0);
         Assert.True(aoe.aoeInfo[5].list[1].activeSelf);
         Assert.False(aoe.aoeInfo[0].list[0].activeSelf);
         Assert.Equal(bot.tf.position.x, aoe.aoeInfo[5].list[1].transform.position.x, 4);

@@ -73,7 +73,7 @@ public class NoticeTests
         msg.instance.msgList = new[] { msg.instance.msgList[0], msg.instance.msgList[1], extra, extra };
         msg.instance.msg_base("one", Color.red);
         Engine.Run(1f);
-        msg.instance.AsPartikcipant("two", Color.white);
+        msg.instance.msg_base_copy("two", Color.white);
         Assert.Equal("two", extra.label[5].text);
         Engine.Run(2.1f);
         Assert.Equal((1f, 0f), (msg.instance.msgList[0].TA.from, msg.instance.msgList[0].TA.to));

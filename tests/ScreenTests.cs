@@ -70,7 +70,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void PopulateUsesrOpensThePanelOverTheListedRows()
+    public void OrkCopyOpensThePanelOverTheListedRows()
     {
         Scene.Build();
         Engine.Frame();
@@ -79,7 +79,7 @@ public class ScreenTests
         row.sprite = Array.ConvertAll(new int[9], i => new GameObject("sprite").AddComponent<UISprite>());
         MSelect.instance.ork();
         MSelect.instance.crk();
-        MSelect.instance.PopulateUsesr();
+        MSelect.instance.ork_copy();
         Assert.True(MSelect.instance.csObj[0].activeSelf);
         Assert.Equal(4, MSelect.instance.csList.Count);
     }

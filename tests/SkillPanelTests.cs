@@ -15,12 +15,12 @@ public class SkillPanelTests
         Assert.Equal("", MSK.instance.skList[1].lable[0].text);
         Engine.Run(0.1f);
         Check(MSK.instance.skList, "1.5");
-        // the same panel through LeaveMatchDcuringTheirTurn, on a client with a comma decimal separator
+        // the same panel through setSKList_copy, on a client with a comma decimal separator
         CultureInfo culture = CultureInfo.CurrentCulture;
         CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         try
         {
-            MSK.instance.LeaveMatchDcuringTheirTurn(pl);
+            MSK.instance.setSKList_copy(pl);
             Assert.Equal("", MSK.instance.skList[1].lable[0].text);
             Engine.Run(0.1f);
             Check(MSK.instance.skList, "1,5");
