@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// Job: the basic attack of each kind of character against a bot, the attack cooldown, range,
+// The basic attack of each kind of character against a bot, the attack cooldown, range,
 // the control-state gate and the range indicator (baa).
 public static class Attacks
 {

@@ -2,7 +2,7 @@ using System;
 using Photon.Pun;
 using UnityEngine;
 
-// Jobs: notices and the kill feed (msg), the store popup (SliderInspector), the send queue.
+// Notices and the kill feed (msg), the store popup (SliderInspector), the send queue.
 public static class Notices
 {
     static void Print(string when)

@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-// Job: the passives of cp0, cp1 and cp2, and the skill buttons' gate.
+// The passives of cp0, cp1 and cp2, and the skill buttons' gate.
 public static class Passives
 {
     static void Cp0(UICharacter pl, string when)

@@ -1,5 +1,5 @@
-// The start: plays the engine's part. It builds the scene, runs the frame loop and drives each job
-// from its entry point, printing what the screen would show.
+// The start: plays the engine's part. It builds the scene, runs the frame loop and drives each part
+// of the game from its entry point, printing what the screen would show.
 using System;
 using UnityEngine;
 

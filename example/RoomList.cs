@@ -3,7 +3,7 @@ using Photon.Pun;
 using Photon.Realtime;
 using UnityEngine;
 
-// Job: the room list (MM, MMList) from the Photon lobby, joining a room, cancelling, and the
+// The room list (MM, MMList) from the Photon lobby, joining a room, cancelling, and the
 // create/join-random buttons (MM.rc, MM.rj).
 public static class RoomList
 {

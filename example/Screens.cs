@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Photon.Pun;
 using UnityEngine;
 
-// Jobs: the special-skill swap (MSlide) and the character select (MSelect), through urlManager's
+// The special-skill swap (MSlide) and the character select (MSelect), through urlManager's
 // helper and the web server.
 public static class Screens
 {

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// Job: the skill panel (MSK) for the player's character of each of the four kinds.
+// The skill panel (MSK) for the player's character of each of the four kinds.
 public static class SkillPanel
 {
     public static void Run()

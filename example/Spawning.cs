@@ -2,7 +2,7 @@ using System;
 using Photon.Pun;
 using UnityEngine;
 
-// Job: spawning the player, a bot and the monsters of the room's "obf" property.
+// Spawning the player, a bot and the monsters of the room's "obf" property.
 public static class Spawning
 {
     public static string Describe(UICharacter c)
