@@ -6,18 +6,17 @@ public class InstallData : MonoBehaviour
 {
     public static void InstallString(stringType _type)
     {
-        stringType type = _type;
         StringData.dicGameText.Clear();
 
         var textAsset = Resources.Load<TextAsset>("Proto/stringData");
         var ret = JsonHelper.FromJson<clsString>(textAsset.ToString());
         ret.ForEach((data) =>
         {
-            if (type == stringType.ENG)
+            if (_type == stringType.ENG)
             {
                 StringData.dicGameText.Add(data.ID, data.ENG);
             }
-            else if (type == stringType.KOR)
+            else if (_type == stringType.KOR)
             {
                 StringData.dicGameText.Add(data.ID, data.KOR);
             }

@@ -25,10 +25,10 @@ public class UICPManager : MonoBehaviour
     public class cskDetailClass
     {
         public string uid = string.Empty;
-        public string[] cv; //coinValue
+        public string[] cv; //cooldown
         public rsType rsType;
-        public string[] rs; //ratingScore
-        public string[] rg; //ratingGrade
+        public string[] rs; //resource cost
+        public string[] rg; //range
         public string[] v; //value
     }
     [System.Serializable]
@@ -40,8 +40,8 @@ public class UICPManager : MonoBehaviour
     public class spClass
     {
         public string uid = string.Empty;
-        public string[] cv; //coinValue
-        public string[] rg; //ratingGrade
+        public string[] cv; //cooldown
+        public string[] rg; //range
         public string[] v; //value
     }
 
