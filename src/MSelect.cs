@@ -65,13 +65,13 @@ public class MSelect : MonoBehaviour
                                                         , ed.instance.ds(UIZone.instance.ciList[i].etc[2])
                                                         , ed.instance.ds(UIZone.instance.ciList[i].etc[3]));
 
-                var V2 = tb.instance.ctg(ed.instance.di(UIZone.instance.ciList[i].etc[1]));
-                csList[i].sprite[3].spriteName = V2[0];
+                var ctRow = tb.instance.ctg(ed.instance.di(UIZone.instance.ciList[i].etc[1]));
+                csList[i].sprite[3].spriteName = ctRow[0];
 
-                var V3 = tb.instance.cmg(ed.instance.di(UIZone.instance.ciList[i].etc[0]));
-                csList[i].label[0].text = V3[5];
-                csList[i].sprite[4].spriteName = V3[0];
-                csList[i].sprite[2].color = UIGame.instance.tcList[System.Convert.ToInt32(V3[2])];
+                var cmRow = tb.instance.cmg(ed.instance.di(UIZone.instance.ciList[i].etc[0]));
+                csList[i].label[0].text = cmRow[5];
+                csList[i].sprite[4].spriteName = cmRow[0];
+                csList[i].sprite[2].color = UIGame.instance.tcList[System.Convert.ToInt32(cmRow[2])];
             }
         }
 
@@ -88,7 +88,7 @@ public class MSelect : MonoBehaviour
         csObj[0].SetActive(false);
     }
 
-    public void bsp(string zV)
+    public void bsp(string thiz)
     {
         if (PhotonNetwork.InRoom)
         {
@@ -101,46 +101,46 @@ public class MSelect : MonoBehaviour
                                         + UnityEngine.Random.Range(0, 999999)
                                         , 1f, 0);
 
-            if (zV.Equals(UIZone.instance.scg().ToString()))
+            if (thiz.Equals(UIZone.instance.scg().ToString()))
             {
                 crk();
             }
             else
             {
-                Dictionary<string, string> V2 = new Dictionary<string, string>();
-                V2.Add(""
+                Dictionary<string, string> param = new Dictionary<string, string>();
+                param.Add(""
                        , UIZone.instance.info[0]);
-                V2.Add(""
+                param.Add(""
                        , UIZone.instance.info[1]);
-                V2.Add(""
-                       , ed.instance.e(zV));
+                param.Add(""
+                       , ed.instance.e(thiz));
 
                 urlManager.instance.helper.send(1
                                                , 2
-                                               , V2);
+                                               , param);
             }
         }
     }
 
-    public void rr_bsp(int PT, int HO, LitJson.JsonData NH)
+    public void rr_bsp(int idx, int cmd, LitJson.JsonData jd)
     {
-        LitJson.JsonData V1 = NH[0];
+        LitJson.JsonData data = jd[0];
 
-        if (V1[0].ToString().Equals(string.Empty))
+        if (data[0].ToString().Equals(string.Empty))
         {
-            UIZone.instance.cinfo[0] = V1[1].ToString();
+            UIZone.instance.cinfo[0] = data[1].ToString();
 
             UIMain.Instance.spf();
             crk();
         }
-        else if (V1[0].ToString().Equals(""))
+        else if (data[0].ToString().Equals(""))
         {
             msg.instance.msg_base(""
                                  , Color.red);
         }
         else
         {
-            msg.instance.msg_base(V1[0].ToString()
+            msg.instance.msg_base(data[0].ToString()
                                  , Color.red);
         }
     }
@@ -186,13 +186,13 @@ public class MSelect : MonoBehaviour
                                                         , ed.instance.ds(UIZone.instance.ciList[i].etc[3])
                                                         , ed.instance.ds(UIZone.instance.ciList[i].etc[4]));
 
-                var V2 = tb.instance.ctg(ed.instance.di(UIZone.instance.ciList[i].etc[9]));
-                csList[i].sprite[6].spriteName = V2[9];
+                var ctRow = tb.instance.ctg(ed.instance.di(UIZone.instance.ciList[i].etc[9]));
+                csList[i].sprite[6].spriteName = ctRow[9];
 
-                var V3 = tb.instance.cmg(ed.instance.di(UIZone.instance.ciList[i].etc[8]));
-                csList[i].label[9].text = V3[5];
-                csList[i].sprite[8].spriteName = V3[4];
-                csList[i].sprite[5].color = UIGame.instance.tcList[System.Convert.ToInt32(V3[9])];
+                var cmRow = tb.instance.cmg(ed.instance.di(UIZone.instance.ciList[i].etc[8]));
+                csList[i].label[9].text = cmRow[5];
+                csList[i].sprite[8].spriteName = cmRow[4];
+                csList[i].sprite[5].color = UIGame.instance.tcList[System.Convert.ToInt32(cmRow[9])];
             }
         }
 
@@ -204,7 +204,7 @@ public class MSelect : MonoBehaviour
                                     , 0.04675888f, 0.72360873f);
     }
 
-    public void bsp_copy(string zV)
+    public void bsp_copy(string thiz)
     {
         if (PhotonNetwork.InRoom)
         {
@@ -217,46 +217,46 @@ public class MSelect : MonoBehaviour
                                         + UnityEngine.Random.Range(5, 804664)
                                         , 0.17378274f, 0.3301357f);
 
-            if (zV.Equals(UIZone.instance.scg().ToString()))
+            if (thiz.Equals(UIZone.instance.scg().ToString()))
             {
                 crk();
             }
             else
             {
-                Dictionary<string, string> V2 = new Dictionary<string, string>();
-                V2.Add(""
+                Dictionary<string, string> param = new Dictionary<string, string>();
+                param.Add(""
                        , UIZone.instance.info[6]);
-                V2.Add(""
+                param.Add(""
                        , UIZone.instance.info[8]);
-                V2.Add(""
-                       , ed.instance.e(zV));
+                param.Add(""
+                       , ed.instance.e(thiz));
 
                 urlManager.instance.helper.send(2
                                                , 8
-                                               , V2);
+                                               , param);
             }
         }
     }
 
-    public void rr_bsp_copy(int PT, int HO, LitJson.JsonData NH)
+    public void rr_bsp_copy(int idx, int cmd, LitJson.JsonData jd)
     {
-        LitJson.JsonData V1 = NH[0];
+        LitJson.JsonData data = jd[0];
 
-        if (V1[5].ToString().Equals(string.Empty))
+        if (data[5].ToString().Equals(string.Empty))
         {
-            UIZone.instance.cinfo[2] = V1[2].ToString();
+            UIZone.instance.cinfo[2] = data[2].ToString();
 
             UIMain.Instance.spf();
             crk();
         }
-        else if (V1[6].ToString().Equals(""))
+        else if (data[6].ToString().Equals(""))
         {
             msg.instance.msg_base(""
                                  , Color.red);
         }
         else
         {
-            msg.instance.msg_base(V1[8].ToString()
+            msg.instance.msg_base(data[8].ToString()
                                  , Color.red);
         }
     }
